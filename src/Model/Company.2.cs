@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+
+namespace ZALVINIA.Hub.Model
+{
+	public class Company : Subject
+	{
+		#region Constructors
+
+		/// <summary>
+		/// Only the id is set. linkedOffices stays null, so LinkedOffices returns null for
+		/// companies built this way.
+		/// </summary>
+		public Company(string id)
+			: base(SubjectType.Company, id)
+		{			
+			this.VatTaxId = id;
+		}
+
+		/// <summary>
+		/// Both the subject id and VatTaxId come from partitaIva, so they always match.
+		/// </summary>
+		public Company(ZALVINIA.Hub.HubAnagraficaService.Azienda azienda)
+			: base(SubjectType.Company, azienda.partitaIva)
+		{
+			this.VatTaxId = azienda.partitaIva;
+			this.FiscalCode = azienda.codiceFiscale;
+			this.CompanyName = azienda.ragioneSociale;
+			this.Type = azienda.tipologia;
+			this.LegalResidence = new LegalResidence( azienda.sedeLegale);
+			this.LastChangeDate = azienda.dataUltimaModifica.ToDateTime();
+			this.linkedOffices = new List<Office>();
+			Office tmpOffice = null;
+			// A null office list from the service becomes an empty list, not null.
+			if (azienda.uffici != null)
+			{
+				foreach (var office in azienda.uffici)
+				{
+					tmpOffice = new Office(office);
+					this.linkedOffices.Add(tmpOffice) ; 
+				}
+			}
+
+		}
+
+		#endregion
+
+
+		public string VatTaxId { get; set; }
+
+		public string FiscalCode { get; set; }
+
+		public string CompanyName { get; set; }
+
+		public string Type { get; set; }
+
+		public LegalResidence LegalResidence { get; set; }
+
+		public DateTime LastChangeDate { get; set; }
+
+		List<Office> linkedOffices;
+		public IEnumerable<Office> LinkedOffices
+		{
+			get 
+			{
+				return this.linkedOffices;
+			}
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using ZALVINIA.Hub.HubB2BReadApi;
+
+namespace ZALVINIA.Hub.Model
+{
+	public class DocumentFilter
+	{
+		public DocumentFilter()
+		{
+			this.StatusType = DocumentFlowStatusType.Undefined;
+		}
+		public string TransmitterId { get; set; }
+
+		public String SenderId { get; set; }
+
+		public String RecipientId { get; set; }
+
+		public DocumentFlowStatusType StatusType { get; set; }
+
+		public DocumentType DocumentType { get; set; }
+
+		public Nullable<bool> StatusActive { get; set; }
+
+		internal void CopyTo(ZALVINIA.Hub.HubB2BReadApi.Filter hubFilter)
+		{
+			hubFilter.transmitterId = this.TransmitterId;
+			// A null SenderId still gives a one-element array holding null, not an empty array.
+			// RecipientId works the same way.
+			hubFilter.senderIds = new string[] { this.SenderId };
+			hubFilter.recipientIds = new string[] { this.RecipientId };
+			hubFilter.statusName = DocumentState.TranslateStatusType(this.StatusType);
+			hubFilter.flowType = Document.TranslateDocumentType(this.DocumentType);
+			// statusActiveSpecified stays false unless a value is given, so the serializer leaves
+			// statusActive out of the request.
+			if (this.StatusActive.HasValue)
+			{
+				hubFilter.statusActive = this.StatusActive.Value;
+				hubFilter.statusActiveSpecified = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,45 @@
+/*
+ * Copies a hub external status without change. DocumentState compares its Source and Name against
+ * fixed strings to recognise SdI outcomes, and Timestamp stays a raw long.
+ */
+using ZALVINIA.Hub.HubService;
+
+namespace ZALVINIA.Hub.Model
+{
+	public class ExternalState
+	{
+		public ExternalState(HubService.ExtStatus extStatus)
+		{
+			Id = extStatus.id;
+			Name = extStatus.name;
+			Description = extStatus.description;
+			Timestamp = extStatus.timestamp;
+			Source = extStatus.source;
+		}
+
+		public long Timestamp
+		{
+			get; private set;
+		}
+
+		public string Id
+		{
+			get; private set;
+		}
+
+		public string Name
+		{
+			get; private set;
+		}
+
+		public string Description
+		{
+			get; private set;
+		}
+
+		public string Source
+		{
+			get; private set;
+		}
+	}
+}

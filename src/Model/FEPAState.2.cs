@@ -1,0 +1,218 @@
+using System;
+using System.Linq;
+using ZALVINIA.Hub.Clients.RawObjects.FEPA.GetFEOperation;
+using ZALVINIA.Hub.Clients.RawObjects.FEPA.UploadFEOperation;
+
+namespace ZALVINIA.Hub.Model
+{
+    /// <summary>
+    /// Read-only snapshot of one sent invoice. It is built either from an upload response or from a
+    /// detail query. Only the detail query fills the signed-and-sent flag and the
+    /// exchange-system-results flag.
+    /// </summary>
+    public class FEPAState
+    {
+        bool hasBeenSignedAndSent;
+        bool thereAreSdIResults;
+
+        public FEPAState(UploadFEResponse uploadFEResponse)
+        {
+            UploadFEResult result = uploadFEResponse.UploadFEResult;
+
+            CodiceDestinatario = result.CodiceDestinatario;
+            CodiceFiscaleCedentePrestatore = result.CodiceFiscaleCedentePrestatore;
+            CodiceFiscaleCessionarioCommittente = result.CodiceFiscaleCessionarioCommittente;
+            CognomeCedentePrestatore = result.CognomeCedentePrestatore;
+            CognomeCessionarioCommittente = result.CognomeCessionarioCommittente;
+
+            // Each string field is parsed on its own. A field that fails to parse leaves its
+            // nullable property null, and construction never throws on a malformed date.
+            DateTime dateTime;
+            if (DateTime.TryParse(result.Data, out dateTime))
+                Data = dateTime;
+
+            if (DateTime.TryParse(result.DataOraConsegnaSdI, out dateTime))
+                DataOraConsegnaSdI = dateTime;
+
+            if (DateTime.TryParse(result.DataOraSpedizioneSdI, out dateTime))
+                DataOraSpedizioneSdI = dateTime;
+
+            if (DateTime.TryParse(result.DateChangeStatus, out dateTime))
+                DateChangeStatus = dateTime;
+
+            if (DateTime.TryParse(result.DateCreation, out dateTime))
+                DateCreation = dateTime;
+
+            DenominazioneCedentePrestatore = result.DenominazioneCedentePrestatore;
+            DenominazioneCessionarioCommittente = result.DenominazioneCessionarioCommittente;
+            Divisa = result.Divisa;
+            FileName = result.FileName;
+            IdCodiceCedentePrestatore = result.IdCodiceCedentePrestatore;
+            IdCodiceCessionarioCommittente = result.IdCodiceCessionarioCommittente;
+            IdCodiceEmittenteTrasmittente = result.IdCodiceEmittenteTrasmittente;
+
+            int number;
+            // A failed integer parse leaves IdFattura, IdStatus and IdUtente at 0, not null. Zero
+            // therefore also means "absent or unreadable".
+            if (int.TryParse(result.IdFattura, out number))
+                IdFattura = number;
+
+            IdPaeseCedentePrestatore = result.IdPaeseCedentePrestatore;
+            IdPaeseCessionarioCommittente = result.IdPaeseCessionarioCommittente;
+            IdPaeseEmittenteTrasmittente = result.IdPaeseEmittenteTrasmittente;
+
+            if (int.TryParse(result.IdStatus, out number))
+                IdStatus = number;
+
+            if (int.TryParse(result.IdUtente, out number))
+                IdUtente = number;
+
+            IdentificativoSdI = result.IdentificativoSdI;
+
+            // The amount goes through double before the cast to decimal, so it picks up double
+            // rounding. TryParse uses the current culture, so "1.234,50" and "1,234.50" read
+            // differently depending on the machine.
+            double amount;
+            if (double.TryParse(result.ImportoTotaleDocumento, out amount))
+                ImportoTotaleDocumento = (decimal)amount;
+
+            NomeCedentePrestatore = result.NomeCedentePrestatore;
+            NomeCessionarioCommittente = result.NomeCessionarioCommittente;
+            Numero = result.Numero;
+            ProgressivoInvio = result.ProgressivoInvio;
+            SegnalazioniErrori = result.SegnalazioniErrori;
+            StatusName = result.StatusName;
+            TipoDocumento = result.TipoDocumento;
+            TitoloCedentePrestatore = result.TitoloCedentePrestatore;
+            UserAnnotation = result.UserAnnotation;
+            UserFileName = result.UserFileName;
+        }
+
+        /// <summary>
+        /// This overload also sets the two flags returned by HasBeenSignedAndSent and
+        /// ThereAreSdIResults. With the upload constructor both always stay false.
+        /// </summary>
+        public FEPAState(GetFEResponse getFEResponse)
+        {
+            InfoFE infoFE = getFEResponse.GetFEResult.InfoFE;
+
+            CodiceDestinatario = infoFE.CodiceDestinatario;
+            CodiceFiscaleCedentePrestatore = infoFE.CodiceFiscaleCedentePrestatore;
+            CodiceFiscaleCessionarioCommittente = infoFE.CodiceFiscaleCessionarioCommittente;
+            CognomeCedentePrestatore = infoFE.CognomeCedentePrestatore;
+            CognomeCessionarioCommittente = infoFE.CognomeCessionarioCommittente;
+
+            DateTime dateTime;
+            if (DateTime.TryParse(infoFE.Data, out dateTime))
+                Data = dateTime;
+
+            if (DateTime.TryParse(infoFE.DataOraConsegnaSdI, out dateTime))
+                DataOraConsegnaSdI = dateTime;
+
+            if (DateTime.TryParse(infoFE.DataOraSpedizioneSdI, out dateTime))
+                DataOraSpedizioneSdI = dateTime;
+
+            if (DateTime.TryParse(infoFE.DateChangeStatus, out dateTime))
+                DateChangeStatus = dateTime;
+
+            if (DateTime.TryParse(infoFE.DateCreation, out dateTime))
+                DateCreation = dateTime;
+
+            DenominazioneCedentePrestatore = infoFE.DenominazioneCedentePrestatore;
+            DenominazioneCessionarioCommittente = infoFE.DenominazioneCessionarioCommittente;
+            Divisa = infoFE.Divisa;
+            FileName = infoFE.FileName;
+            IdCodiceCedentePrestatore = infoFE.IdCodiceCedentePrestatore;
+            IdCodiceCessionarioCommittente = infoFE.IdCodiceCessionarioCommittente;
+            IdCodiceEmittenteTrasmittente = infoFE.IdCodiceEmittenteTrasmittente;
+
+            int number;
+            if (int.TryParse(infoFE.IdFattura, out number))
+                IdFattura = number;
+
+            IdPaeseCedentePrestatore = infoFE.IdPaeseCedentePrestatore;
+            IdPaeseCessionarioCommittente = infoFE.IdPaeseCessionarioCommittente;
+            IdPaeseEmittenteTrasmittente = infoFE.IdPaeseEmittenteTrasmittente;
+
+            if (int.TryParse(infoFE.IdStatus, out number))
+                IdStatus = number;
+
+            if (int.TryParse(infoFE.IdUtente, out number))
+                IdUtente = number;
+
+            IdentificativoSdI = infoFE.IdentificativoSdI;
+
+            double amount;
+            if (double.TryParse(infoFE.ImportoTotaleDocumento, out amount))
+                ImportoTotaleDocumento = (decimal)amount;
+
+            NomeCedentePrestatore = infoFE.NomeCedentePrestatore;
+            NomeCessionarioCommittente = infoFE.NomeCessionarioCommittente;
+            Numero = infoFE.Numero;
+            ProgressivoInvio = infoFE.ProgressivoInvio;
+            SegnalazioniErrori = infoFE.SegnalazioniErrori;
+            StatusName = infoFE.StatusName;
+            TipoDocumento = infoFE.TipoDocumento;
+            TitoloCedentePrestatore = infoFE.TitoloCedentePrestatore;
+            UserAnnotation = infoFE.UserAnnotation;
+            UserFileName = infoFE.UserFileName;
+
+            // The flag is set when any file in FileList has the exact, case-sensitive type
+            // "FatturaFirmataInviata". A null FileList throws here.
+            if (infoFE.FileList.Where(p => p.FileType == "FatturaFirmataInviata").FirstOrDefault() != null)
+                hasBeenSignedAndSent = true;
+
+            // Only the first message is inspected. The flag is set only if that message carries a
+            // MessaggioSdIDC, and later messages are ignored.
+            if (infoFE.ElencoMessaggiSdI.Count() > 0)
+                if (infoFE.ElencoMessaggiSdI[0].MessaggioSdIDC != null)
+                    thereAreSdIResults = true;
+        }
+
+        public string CodiceDestinatario { get; private set; }
+        public string CodiceFiscaleCedentePrestatore { get; private set; }
+        public string CodiceFiscaleCessionarioCommittente { get; private set; }
+        public string CognomeCedentePrestatore { get; private set; }
+        public string CognomeCessionarioCommittente { get; private set; }
+        public DateTime? Data { get; private set; }
+        public DateTime? DataOraConsegnaSdI { get; private set; }
+        public DateTime? DataOraSpedizioneSdI { get; private set; }
+        public DateTime? DateChangeStatus { get; private set; }
+        public DateTime? DateCreation { get; private set; }
+        public string DenominazioneCedentePrestatore { get; private set; }
+        public string DenominazioneCessionarioCommittente { get; private set; }
+        public string Divisa { get; private set; }
+        public string FileName { get; private set; }
+        public string IdCodiceCedentePrestatore { get; private set; }
+        public string IdCodiceCessionarioCommittente { get; private set; }
+        public string IdCodiceEmittenteTrasmittente { get; private set; }
+        public int IdFattura { get; private set; }
+        public string IdPaeseCedentePrestatore { get; private set; }
+        public string IdPaeseCessionarioCommittente { get; private set; }
+        public string IdPaeseEmittenteTrasmittente { get; private set; }
+        public int IdStatus { get; private set; }
+        public int IdUtente { get; private set; }
+        public string IdentificativoSdI { get; private set; }
+        public decimal? ImportoTotaleDocumento { get; private set; }
+        public string NomeCedentePrestatore { get; private set; }
+        public string NomeCessionarioCommittente { get; private set; }
+        public string Numero { get; private set; }
+        public string ProgressivoInvio { get; private set; }
+        public string SegnalazioniErrori { get; private set; }
+        public string StatusName { get; private set; }
+        public string TipoDocumento { get; private set; }
+        public string TitoloCedentePrestatore { get; private set; }
+        public string UserAnnotation { get; private set; }
+        public string UserFileName { get; private set; }
+
+        internal bool HasBeenSignedAndSent()
+        {
+            return hasBeenSignedAndSent;
+        }
+
+        public bool ThereAreSdIResults()
+        {
+            return thereAreSdIResults;
+        }
+    }
+}

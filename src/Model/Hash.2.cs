@@ -1,0 +1,34 @@
+using ZALVINIA.Hub.HubB2BReadApi;
+using ZALVINIA.Hub.HubB2BWriteApi;
+using ZALVINIA.Hub.HubMessageService;
+
+namespace ZALVINIA.Hub.Model
+{
+    /// <summary>
+    /// A hash type and value copied from whichever hub service produced it. The argument must not
+    /// be null.
+    /// </summary>
+    public class Hash
+    {
+        public Hash(HubB2BReadApi.Hash hash)
+        {
+            Type = hash.type;
+            Value = hash.value;
+        }
+
+        public Hash(HubB2BWriteApi.Hash hash)
+        {
+            Type = hash.type;
+            Value = hash.value;
+        }
+
+        public Hash(HubMessageService.Hash hash)
+        {
+            Type = hash.type;
+            Value = hash.value;
+        }
+
+        public string Type { get; set; }
+        public string Value { get; set; }
+    }
+}
