@@ -5,7 +5,6 @@ using System.Text;
 using System;
 using ZALVINIA.Hub.HubB2BReadApi;
 using ZALVINIA.Hub.HubB2BWriteApi;
-using ZALVINIA.Hub.HubService;
 using System.ComponentModel;
 using ZALVINIA.Hub.HubMessageService;
 using ZALVINIA.Hub.HubAuthService;
@@ -22,26 +21,12 @@ namespace ZALVINIA.Hub.Clients {
 	/// Holds one session per instance: proxies are built once in the constructor, while
 	/// authentication and registry proxies are created per call and disposed at the end.
 	/// </summary>
-	internal class Hub : IDisposable {
+	internal partial class Hub : IDisposable {
 
-		private string ApplicationName { get; set; } // Nome dell'applicazione
-		private string SecurityToken { get; set; } // Token di sessione. Non ha alcun valore fino a quando non ci si è autenticati. 
-
-		private ServicesAddress servicesAddress;
 		private ZALVINIA.Hub.HubB2BReadApi.B2BReadApiPortType_v7Client hubReadApiProxy;
 		private ZALVINIA.Hub.HubB2BWriteApi.B2BWriteApiPortType_v7Client hubWriteApiProxy;
 		private ZALVINIA.Hub.HubMessageService.MessageApiPortType_v4Client hubMessageApiProxy;
 		private HubVATDataCommService.FlussoCompletoAdempimentiPortType_v2Client hubAdempimentiApiProxy;
-		private SOAPMessageTracer soapMessageTracer;
-		private MessageInspectorBehavior messageInspectorBehavior;
-
-		//credenziali per autenticarsi a hub
-		private ZALVINIA.Hub.Model.Credential credential;
-
-		private bool disposed = false;
-		private bool isAuthenticated = false;
-
-		private Exception authenticationException = null;
 
 
 		/// <summary>
@@ -144,14 +129,6 @@ namespace ZALVINIA.Hub.Clients {
 		private OperationsCallsTracer operationsCallsTracer;
 
 
-		private void AddMessageInspector(System.ServiceModel.Description.ServiceEndpoint serviceEndpoint)
-		{
-			// Does nothing while SOAP tracing is off, so per-call proxies get the inspector only
-			// when a tracer exists.
-			if (messageInspectorBehavior != null)
-				serviceEndpoint.Behaviors.Add(messageInspectorBehavior);
-		}
-
 		private void AddMessageInspector()
 		{
 			if (hubReadApiProxy != null)
@@ -168,23 +145,6 @@ namespace ZALVINIA.Hub.Clients {
 		}
 
 		/// <summary>
-		/// Inizializza il messageInspector, utilizzato per la tracciatura SOAP messages.
-		/// </summary>
-		private void InitializeSoapTracer()
-		{
-			bool traceSoapMessageActivated = false;
-
-			// Tracing is turned on only when the SoapMessageTracer setting parses as true; a
-			// missing or invalid value leaves it off.
-			if (bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["SoapMessageTracer"], out traceSoapMessageActivated)) {
-				if (traceSoapMessageActivated) {
-					messageInspectorBehavior = new MessageInspectorBehavior();
-					soapMessageTracer = new SOAPMessageTracer(messageInspectorBehavior);
-				}
-			}
-		}
-
-		/// <summary>
 		/// Consente di abilitare la tracciatura nella console di tutte le invocazioni ai metodi Hub, sia quelle in ingresso che in uscita.
 		/// Questa opzione può essere utilizzata insieme a EnableOperationsCallsTrace, visto che quest'ultima abilita la tracciatura delle operazioni, mentre questa la tracciatura delle chiamate SOAP.
 		/// </summary>
@@ -198,65 +158,6 @@ namespace ZALVINIA.Hub.Clients {
 			messageInspectorBehavior = new MessageInspectorBehavior();
 			soapMessageTracer = new SOAPMessageTracer(messageInspectorBehavior);
 			AddMessageInspector();
-		}
-
-		/// <summary>
-		/// Autenticazione dell'utente su HUB.
-		/// </summary>
-		/// <param name="credential">Credenziali necessarie per l'autenticazione su HUB</param>
-		/// <param name="applicationName">Nome dell'applicazione in uso</param>
-		/// <returns>SecurityToken da utilizzare nei successivi accessi</returns>
-		public string Authenticate(ZALVINIA.Hub.Model.Credential credential, string applicationName)
-		{
-			bool alreadyAuthenticated = false;
-			
-			using (AuthApiPortType_v1Client client = (servicesAddress == null) ? HubApiClientFactory.CreateHubAuthenticationApiClient() : HubApiClientFactory.CreateHubAuthenticationApiClient(servicesAddress.AuthenticationServiceAddress)) {
-
-				// A token carried by the credential is adopted first and checked against the
-				// server; if it is still valid the nonce/digest round trip is skipped.
-				if (!string.IsNullOrEmpty(credential.SecurityToken)) {
-					SetAuthentication(credential, credential.SecurityToken, applicationName);
-					if (IsSecurityTokenValid(client))
-						alreadyAuthenticated = true;
-				} else if ((this.credential != null) && this.credential.Equals(credential) &&
-				isAuthenticated && IsSecurityTokenValid(client))
-					alreadyAuthenticated = true;
-
-				if (!alreadyAuthenticated) {
-					// The flag is cleared before the new login, so a failed attempt leaves the
-					// instance unauthenticated and CheckIsAuthenticated rejects later calls.
-					isAuthenticated = false;
-					try {
-						authenticationException = null;
-						AddMessageInspector(client.Endpoint);
-						// The nonce must be fetched for this username before the digest can be
-						// computed, and verifyDigest must follow with the same username.
-						string nonce = client.getNonce(credential.Username);
-						string digest = CalculateDigest(credential, nonce);
-						string securityToken = client.verifyDigest(credential.Username, digest);
-						
-						this.credential = credential;
-						SecurityToken = securityToken;
-						ApplicationName = applicationName;
-
-						isAuthenticated = true;
-
-						return securityToken;
-					} catch (FaultException exc) {
-						throw exc;
-					} catch (Exception exc) {
-						// Non-fault errors are wrapped and kept, so later calls through
-						// CheckIsAuthenticated rethrow this same exception instead of the generic
-						// one.
-						authenticationException = new Exception("Si è verificato un errore in fase di autenticazione: " + exc.Message);
-						throw authenticationException;
-					}
-				}
-			}
-
-			// Reached only when the existing token was confirmed valid, so the stored token is
-			// returned unchanged.
-			return SecurityToken;
 		}
 
 
@@ -291,117 +192,6 @@ namespace ZALVINIA.Hub.Clients {
 			isAuthenticated = true;
 		}
 
-		/// <summary>
-		/// Consente di calcolare il digest a partire dalla nonce.
-		/// </summary>
-		/// <param name="credential"></param>
-		/// <param name="nonce"></param>
-		/// <returns></returns>
-        private string CalculateDigest(ZALVINIA.Hub.Model.Credential credential, string nonce)
-        {
-            // The digest is SHA-256 of (SHA-256 of lowercased username + lowercased password)
-            // concatenated with the nonce, so the password never travels; both sides must
-            // lowercase the same way or the digest will not match.
-            return CalculateSHA256(CalculateSHA256(credential.Username.ToLower() + credential.Password.ToLower()) + nonce);
-        }
-
-        private static string CalculateSHA256(string key)
-        {
-            using (var crypt = new SHA256Managed())
-            {
-                // Text is encoded as ISO-8859-1 before hashing, so characters outside that set
-                // become '?' and hash identically; changing the encoding changes every digest.
-                var hash = crypt.ComputeHash(Encoding.GetEncoding("ISO-8859-1").GetBytes(key));
-                // Each byte becomes two lowercase hex digits, so a 32-byte SHA-256 hash yields a
-                // 64-character string.
-                StringBuilder hashString = new StringBuilder(hash.Length * 2);
-                foreach (byte h in hash)
-                    hashString.Append(h.ToString("x2"));
-               
-                return hashString.ToString();
-            }
-        }
-
-		/// <summary>
-		/// Consente di ottenere le aziende registrate su HUB.
-		/// È possibile elencare le aziende riferendosi ad aziende in particolare, oppure selezionare le aziende in ordine di registrazione, chiedendo pagine di dati.
-		/// </summary>
-		/// <param name="companiesIdentities"></param>
-		/// <param name="lastChangeDate"></param>
-		/// <param name="pageNumber"></param>
-		/// <param name="pageSize"></param>
-		/// <returns></returns>
-		public IEnumerable<ZALVINIA.Hub.Model.Company> GetSignedUpCompanies(IEnumerable<string> companiesIdentities, DateTime? lastChangeDate, int pageNumber, int pageSize)
-		{
-			using (AnagraficaB2BApiPortType_v2Client hubAnagraficaProxy = (servicesAddress == null) ? HubApiClientFactory.CreateHubAnagraficaApiClient() : HubApiClientFactory.CreateHubAnagraficaApiClient(servicesAddress.SubjectServiceAddress)) {
-				try {
-					List<ZALVINIA.Hub.Model.Company> companies = new List<ZALVINIA.Hub.Model.Company>();
-					ZALVINIA.Hub.Model.Company company = null;
-					
-					AddMessageInspector(hubAnagraficaProxy.Endpoint);
-
-					ZALVINIA.Hub.HubAnagraficaService.Auth hubAuth = CreateHubAnagraficaAuth();
-					Azienda[] hubAziende = null;
-					string[] companiesId = null;
-					
-					if (companiesIdentities!=null)
-						companiesId = companiesIdentities.ToArray();
-
-					long unixDate = 0;
-					
-					if (lastChangeDate != null)
-						unixDate = ((DateTime)lastChangeDate).ToUnixTime();
-					
-					// A lastChangeDate of null is sent as 0; pageNumber and pageSize are passed
-					// through and results are requested in ascending order.
-					hubAnagraficaProxy.aziendeList(hubAuth, companiesId, unixDate, pageNumber, pageSize, "ASC", out hubAziende);
-
-					// A null reply from the service yields an empty list rather than null.
-					if (hubAziende != null) {
-						foreach (var azienda in hubAziende) {
-							company = new ZALVINIA.Hub.Model.Company(azienda);
-							companies.Add(company);
-						}
-					}
-
-					return companies;
-				} catch (FaultException exc) {
-					throw exc;
-				}
-			}
-		}
-
-
-		/// <summary>
-		/// Consente di ottenere la lista dei commercialisti registrati su Hub a cui è stata fornita la delega dall'azienda specificata.
-		/// </summary>
-		/// <param name="companyIdentity"></param>
-		/// <returns></returns>
-		public IEnumerable<Accountant> GetSignedUpAccountants(string companyIdentity)
-		{
-			using (AnagraficaB2BApiPortType_v2Client hubAnagraficaProxy = (servicesAddress == null) ? HubApiClientFactory.CreateHubAnagraficaApiClient() : HubApiClientFactory.CreateHubAnagraficaApiClient(servicesAddress.SubjectServiceAddress)) {
-				try {
-					List<Accountant> accountants = new List<Accountant>();
-					Accountant accountant = null;
-
-					AddMessageInspector(hubAnagraficaProxy.Endpoint);
-
-					ZALVINIA.Hub.HubAnagraficaService.Auth hubAuth = CreateHubAnagraficaAuth();
-					Azienda[] hubCommercialisti = hubAnagraficaProxy.commercialistiList(hubAuth, companyIdentity);
-
-					if (hubCommercialisti != null) {
-						foreach (var commercialista in hubCommercialisti) {
-							accountant = new Accountant(commercialista);
-							accountants.Add(accountant);
-						}
-					}
-					
-					return accountants;
-				} catch (FaultException exc) {
-					throw exc;
-				}
-			}
-		}
 
 
 		/// <summary>
@@ -510,41 +300,8 @@ namespace ZALVINIA.Hub.Clients {
 			return new ZALVINIA.Hub.HubB2BWriteApi.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
 		}
 
-		/// <summary>
-		/// Crea l'autorizzazione da utilizzare nelle operazioni su messaggi
-		/// </summary>
-		/// <returns></returns>
-		private ZALVINIA.Hub.HubMessageService.Auth CreateHubMessageAuth()
-		{
-			CheckIsAuthenticated();
-			return new ZALVINIA.Hub.HubMessageService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
-		}
 
 
-		/// <summary>
-		/// Crea l'autorizzazione da utilizzare nelle operazioni sull'anagrafica.
-		/// </summary>
-		/// <returns></returns>
-		private ZALVINIA.Hub.HubAnagraficaService.Auth CreateHubAnagraficaAuth()
-		{
-			CheckIsAuthenticated();
-			return new ZALVINIA.Hub.HubAnagraficaService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
-		}
-
-
-
-		/// <summary>
-		/// Alza un'eccezione se l'utente non si è autenticato con il metodo Autenticate().
-		/// </summary>
-		private void CheckIsAuthenticated()
-		{
-			if (!isAuthenticated) {
-				if (authenticationException != null)
-					throw authenticationException;
-
-				throw new Exception("Client non autenticato, è necessario effettuare l'autenticazione con il metodo Authenticate");
-			}
-		}
 
 
 
@@ -622,8 +379,8 @@ namespace ZALVINIA.Hub.Clients {
 				Pagination paginationRequest = new Pagination() { page = pageNumber, size = 10 };
 				// The upper bound is DateTime.MaxValue, so every change after lastStatusChangeDate
 				// is included; sender and recipient are passed as null when empty so the service
-				// does not filter on them.
-				ZALVINIA.Hub.HubB2BReadApi.Document[] hubDocuments = hubReadApiProxy.listChangesFrom(hubAuth, lastStatusChangeDate.ToUnixTime(), DateTime.MaxValue.ToUnixTime(), null, documentFilter.TransmitterId, senders, recipients, paginationRequest, out pageResponse);
+				// does not filter on them, and an Undefined status translates to null, no status filter.
+				ZALVINIA.Hub.HubB2BReadApi.Document[] hubDocuments = hubReadApiProxy.listChangesFrom(hubAuth, lastStatusChangeDate.ToUnixTime(), DateTime.MaxValue.ToUnixTime(), DocumentState.TranslateStatusType(documentFilter.StatusType), documentFilter.TransmitterId, senders, recipients, paginationRequest, out pageResponse);
 				result.AddRange(hubDocuments);
 			} while (pageResponse.number < pageResponse.totalPages - 1);
 
@@ -767,25 +524,6 @@ namespace ZALVINIA.Hub.Clients {
 			return hubUpload;
 		}
 
-
-		/// <summary>
-		/// Consente di caricare su Hub tutti i documenti contenuti in un pacchetto.
-		/// </summary>
-		/// <param name="bundle"></param>
-		public UploadDocumentBundleResult UploadDocumentBundle(DocumentBundle bundle)
-		{
-			DocumentState documentState = null;
-			UploadDocumentBundleResult uploadResult = new UploadDocumentBundleResult();
-
-			// Documents are uploaded one by one in order; a failure stops the loop and discards
-			// the states already collected.
-			foreach (var document in bundle.Documents) {
-				documentState = UploadDocument(bundle.Transmitter, bundle.Sender, bundle.Recipient, document, bundle.Flow);
-				uploadResult.AddDocumentState(documentState);
-			}
-
-			return uploadResult;
-		}
 
 		
 		public DocumentState UploadDocument(Transmitter transmitter, Sender sender, Recipient recipient, ZALVINIA.Hub.Model.Document document, ZALVINIA.Hub.Model.Flow flow)
@@ -959,25 +697,6 @@ namespace ZALVINIA.Hub.Clients {
 
 
 
-		/// <summary>
-		/// Consente di inviare un pacchetto di comunicazioni liquidazioni iva.
-		/// </summary>
-		/// <param name="bundle"></param>
-		/// <returns></returns>
-		public IEnumerable<SendingVATDataCommResult> SendVATDataCommBundle(VATDataCommBundle bundle)
-		{
-			List<SendingVATDataCommResult> results = new List<SendingVATDataCommResult>();
-
-			// Communications are sent in order and a fault ends the loop, losing results already
-			// gathered.
-			foreach (var vatDataComm in bundle.VATDataCommunications) {
-				SendingVATDataCommResult result = SendVATDataComm(bundle.Transmitter, bundle.Sender, vatDataComm);
-				results.Add(result);
-			}
-
-			return results;
-		}
-
 
 		/// <summary>
 		/// Consente di inviare una comunicazione dati iva.
@@ -1046,11 +765,6 @@ namespace ZALVINIA.Hub.Clients {
 		}
 
 
-		public void Close()
-		{
-			Dispose();
-		}
-
 		#region IDisposable Members
 
 
@@ -1093,11 +807,6 @@ namespace ZALVINIA.Hub.Clients {
 
 			// Set even when disposing is false, so later calls skip cleanup.
 			disposed = true;
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
 		}
 
 

@@ -17,12 +17,10 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Text;
 using ZALVINIA.Hub.Clients.Diagnostics;
+using ZALVINIA.Hub.Clients.MessageInspector;
 using ZALVINIA.Hub.HubAnagraficaService;
 using ZALVINIA.Hub.HubAuthService;
 using ZALVINIA.Hub.Model;
-using WebServ = ZALVINIA.Hub.HubService;
-using WebMessageServ = ZALVINIA.Hub.HubMessageService;
-using WebVATDataCommServ = ZALVINIA.Hub.HubVATDataCommService;
 
 
 namespace ZALVINIA.Hub.Clients
@@ -31,20 +29,13 @@ namespace ZALVINIA.Hub.Clients
     /// Client di servizio da utilizzare per comunicare con tutti i servizi del servizio HUB
     /// </summary>
     /// <remarks>Per instanziare un oggetto di questa classe utilizzare la stessa classe Factory <see cref="ZALVINIA.Hub.Clients.HubApiClientFactory"/></remarks>    
-    class Hub  : IDisposable
+    partial class Hub  : IDisposable
     {
         /// <summary>
         /// Null when the parameterless constructor was used; Authenticate and the registry methods
         /// then ask the factory for its default endpoints instead of these addresses.
         /// </summary>
         private ServicesAddress servicesAddress;
-        /// <summary>
-        /// These three proxies stay null when the address constructor gets an empty address for
-        /// them, and any method that calls a null proxy then throws a NullReferenceException.
-        /// </summary>
-        private WebServ.B2BApiPortType_v5Client hubApiProxy;
-        private WebMessageServ.MessageApiPortType_v4Client hubMessageApiProxy;
-        private WebVATDataCommServ.LiquidIvaApiPortTypeV1Client hubLiquidIvaApiProxy;
 
         /// <summary>
         /// Both stay null unless tracing is enabled in configuration; AddMessageInspector treats a
@@ -78,59 +69,6 @@ namespace ZALVINIA.Hub.Clients
         private String SecurityToken { get; set; }
 
 
-        /// <summary>
-        /// Costruttore
-        /// </summary>
-        /// <remarks>Utilizzare solamente per test</remarks>
-        /// <exclude />
-        public Hub()
-        {            
-            // The tracer must exist before the proxies get their inspector, because
-            // AddMessageInspector does nothing while messageInspectorBehavior is null.
-            this.InitializeSoapTracer();
-            // Without addresses the factory picks its default endpoints, so all three long-lived
-            // proxies are always created here.
-            hubApiProxy = HubApiClientFactory.CreateHubApiClient();
-            hubMessageApiProxy = HubApiClientFactory.CreateHubMessageApiClient();
-            hubLiquidIvaApiProxy = HubApiClientFactory.CreateHubLiquidIvaApiClient();
-            AddMessageInspector(hubApiProxy.Endpoint);            
-            AddMessageInspector(hubMessageApiProxy.Endpoint);
-            AddMessageInspector(hubLiquidIvaApiProxy.Endpoint);
-        }
-
-        /// <summary>
-        /// Costruttore con indirizzi dei servizi
-        /// </summary>
-        /// <param name="servicesAddress">Indirizzi dei servizi del HUB</param>
-        /// <remarks>Verranno utilizzati gli indirizzi contenuti nel parametro per l'utilizzo dei servizi</remarks>
-        public Hub(ServicesAddress servicesAddress)
-        {
-            // Kept so that Authenticate and the registry methods can build their per-call proxies
-            // from the same address set.
-            this.servicesAddress = servicesAddress;
-            this.InitializeSoapTracer();
-
-            // Each proxy is built only when its address is non-empty; an empty or null address
-            // leaves that proxy null for the object's whole lifetime.
-            if (!String.IsNullOrEmpty(servicesAddress.HubServiceAddress))
-            {
-                hubApiProxy = HubApiClientFactory.CreateHubApiClient(servicesAddress.HubServiceAddress);
-                AddMessageInspector(hubApiProxy.Endpoint);
-            }
-
-            if (!String.IsNullOrEmpty(servicesAddress.MessageServiceAddress))
-            {
-                hubMessageApiProxy = HubApiClientFactory.CreateHubMessageApiClient(servicesAddress.MessageServiceAddress);
-                AddMessageInspector(hubMessageApiProxy.Endpoint);
-            }
-
-            if (!String.IsNullOrEmpty(servicesAddress.VATDataCommServiceAddress))
-            {
-                hubLiquidIvaApiProxy = HubApiClientFactory.CreateHubLiquidIvaApiClient(servicesAddress.VATDataCommServiceAddress);
-                AddMessageInspector(hubLiquidIvaApiProxy.Endpoint);
-            }
-        }
-
         private void InitializeSoapTracer()
         {
             //recupera il flag dal file di configurazione
@@ -156,7 +94,7 @@ namespace ZALVINIA.Hub.Clients
             // created in the same constructor or call, so each endpoint receives the behavior
             // once.
             if (messageInspectorBehavior != null)
-                serviceEndpoint.Behaviors.Add(messageInspectorBehavior);
+                serviceEndpoint.EndpointBehaviors.Add(messageInspectorBehavior);
         }
      
         #region Authentication
@@ -234,39 +172,6 @@ namespace ZALVINIA.Hub.Clients
             // When an existing token was accepted, this is the stored token; for a caller-supplied
             // token it is the same value that was passed in.
             return SecurityToken;
-        }
-
-        /// <summary>
-        /// A verifyToken call that returns counts as valid. A fault carrying an
-        /// AuthenticationException detail counts as invalid only when its code is "401", and other
-        /// codes count as valid. Faults of any other type propagate to Authenticate's caller.
-        /// </summary>
-        private Boolean IsSecurityTokenValid(AuthApiPortType_v1Client hubAuthProxy)
-        {
-            try
-            {
-                // Reads this.credential and SecurityToken, so they must be stored first:
-                // SetAuthentication does this for a supplied token, and an earlier handshake does
-                // it for the reuse path.
-                hubAuthProxy.verifyToken(this.credential.Username, this.SecurityToken);
-            }
-            catch (FaultException<ZALVINIA.Hub.HubAuthService.AuthenticationException> exception)
-            {
-                return exception.Detail.code != "401";
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Marks the client authenticated without contacting the server; Authenticate verifies the
-        /// token right after calling this.
-        /// </summary>
-        private void SetAuthentication(Credential credential, String securityToken, String applicationName)
-        {
-            this.credential = credential;
-            this.SecurityToken = securityToken;
-            this.ApplicationName = applicationName;
-            this.isAuthenticated = true;
         }
 
         /// <exclude />
@@ -418,57 +323,7 @@ namespace ZALVINIA.Hub.Clients
         #region Richiesta documentale
 
         /// <summary>
-        /// Restituisce lo stato di invio del documento identificato da <paramref name="documentIdentity"/>
-        /// </summary>
-        /// <param name="documentIdentity">Identificativo univoco del documento di cui richiedere lo stato di invio</param>
-        /// <exception cref="FaultException">In caso di eccezioni server o di validazione</exception>
-        /// <returns>Ritorna l'oggetto stato del documento inviato</returns>
-        public DocumentState GetDocumentState(DocumentIdentity documentIdentity)
-        {
-            // Stays null when no document matches the identity.
-            DocumentState documentState = null;
-        //Crea l'oggetto richiesta lista file dal filtro dell'utente            
-        ZALVINIA.Hub.HubService.Filter hubFilter = new ZALVINIA.Hub.HubService.Filter();
-            //Crea e copia l'univocita del file all'interno del filtro
-            hubFilter.identifier = new ZALVINIA.Hub.HubService.Identifier();
-            // The filter carries only the identity, and only the first element that listFiles
-            // returns is used.
-            documentIdentity.CopyTo(hubFilter.identifier);
-
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            //Chiama il metodo listFiles del servizio Hub
-            String token;
-            // The token returned through out is not used by this method.
-            ZALVINIA.Hub.HubService.Document[] hubDocuments = hubApiProxy.listFiles(hubAuth, hubFilter, out token);
-
-            //Verifica se ci sono elementi
-            ZALVINIA.Hub.HubService.Document hubDocument = hubDocuments.FirstOrDefault();            
-            // A matched document goes through CreateDocumentState, which can make further
-            // message-service calls with the same credentials.
-            if (hubDocument != null)
-                documentState = CreateDocumentState(hubAuth, hubDocument);                    
-
-            //Ritorna lo stato del documento
-            return documentState;
-        }
-
-        /// <summary>
-        /// All three Auth builders check authentication first and then copy the application name,
-        /// username and token from the shared state, so a token renewed by Authenticate is used by
-        /// the next call.
-        /// </summary>
-        private ZALVINIA.Hub.HubService.Auth CreateHubAuth()
-        {
-            CheckIsAuthenticated();
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = new ZALVINIA.Hub.HubService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
-            return hubAuth;
-        }
-       
-
-        /// <summary>
-        /// Same fields as CreateHubAuth, but in the message service's own Auth type, because each
+        /// Same fields as CreateReadHubAuth, but in the message service's own Auth type, because each
         /// service proxy defines its own.
         /// </summary>
         private ZALVINIA.Hub.HubMessageService.Auth CreateHubMessageAuth()
@@ -480,7 +335,7 @@ namespace ZALVINIA.Hub.Clients
         }
 
         /// <summary>
-        /// Registry counterpart of CreateHubAuth, used by the per-call registry proxies.
+        /// Registry counterpart of CreateReadHubAuth, used by the per-call registry proxies.
         /// </summary>
         private ZALVINIA.Hub.HubAnagraficaService.Auth CreateHubAnagraficaAuth()
         {
@@ -512,22 +367,16 @@ namespace ZALVINIA.Hub.Clients
         /// <param name="documentFilter">Filtro da applicare alla richiesta</param>
         public IEnumerable<DocumentState> GetDocumentsStates(DocumentFilter documentFilter)
         {
-            //Crea l'oggetto richiesta lista file dal filtro dell'utente            
-            ZALVINIA.Hub.HubService.Filter hubFilter = new ZALVINIA.Hub.HubService.Filter();
-            // DocumentFilter.CopyTo fills the service filter, so every criterion the caller set
-            // reaches listFiles.
-            documentFilter.CopyTo(hubFilter);
-
             //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            //Chiama il metodo di listFiles del servizio Hub
-            String token;
+            ZALVINIA.Hub.HubB2BReadApi.Auth hubAuth = CreateReadHubAuth();
+            // GetHubDocuments copies the filter onto the read service's filter, so every criterion
+            // the caller set reaches listFiles, and reads every page.
             // Unlike GetDocumentState, every returned document is converted here, and each one can
             // trigger message downloads in CreateDocumentState.
-            ZALVINIA.Hub.HubService.Document[] hubDocuments = hubApiProxy.listFiles(hubAuth, hubFilter, out token);
+            ZALVINIA.Hub.HubB2BReadApi.Document[] hubDocuments = GetHubDocuments(hubAuth, documentFilter);
 
             //Crea documentstate per ogni documento tornato dalle hub
-            return CreateDocumentsStates(hubAuth, hubDocuments);
+            return CreateDocumentsStates(hubDocuments);
         }
 
         /// <summary>
@@ -536,18 +385,15 @@ namespace ZALVINIA.Hub.Clients
         /// <param name="lastStatusChangeDate">Data da cui populare la richiesta</param>
         public IEnumerable<DocumentState> GetDocumentsStates(DateTime lastStatusChangeDate)
         {
-            // Crea l'oggetto richiesta lista file dalla data data
-            long unixLastChangeDate = lastStatusChangeDate.ToUnixTime();
             //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            //Chiama il metodo di listUpdatesFrom del servizio Hub
-            String token;
-            // Null goes in the status slot; the overload below passes a translated status there
-            // instead.
-            ZALVINIA.Hub.HubService.Document[] hubDocuments = hubApiProxy.listUpdatesFrom(hubAuth, unixLastChangeDate, null, out token);
+            ZALVINIA.Hub.HubB2BReadApi.Auth hubAuth = CreateReadHubAuth();
+            //Chiama il metodo di listChangesFrom del servizio Hub
+            // An empty filter leaves the status slot null; the overload below passes a translated
+            // status there instead.
+            ZALVINIA.Hub.HubB2BReadApi.Document[] hubDocuments = GetHubDocuments(hubAuth, new DocumentFilter(), lastStatusChangeDate);
 
             //Crea documentstate per ogni documento tornato dalle hub
-            return CreateDocumentsStates(hubAuth, hubDocuments);
+            return CreateDocumentsStates(hubDocuments);
         }
 
         /// <summary>
@@ -557,144 +403,20 @@ namespace ZALVINIA.Hub.Clients
         /// <param name="status">Stato dei documenti da includere nella lista</param>
         public IEnumerable<DocumentState> GetDocumentsStates(DateTime lastStatusChangeDate, DocumentFlowStatusType status)
         {
-            //Crea l'oggetto richiesta lista file dalla data data
-            long unixLastChangeDate = lastStatusChangeDate.ToUnixTime();
-            //Converte lo stato passato nel formato richiesto dal servizio
-            String statusType = DocumentState.TranslateStatusType(status);
             //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            //Chiama il metodo di listUpdatesFrom del servizio Hub
-            String token;
-            // statusType comes from DocumentState.TranslateStatusType, so the enum value reaches
-            // the service in its string form.
-            ZALVINIA.Hub.HubService.Document[] hubDocuments = hubApiProxy.listUpdatesFrom(hubAuth, unixLastChangeDate, statusType, out token);
+            ZALVINIA.Hub.HubB2BReadApi.Auth hubAuth = CreateReadHubAuth();
+            //Chiama il metodo di listChangesFrom del servizio Hub
+            // GetHubDocuments passes the filter's status through DocumentState.TranslateStatusType,
+            // so the enum value reaches the service in its string form.
+            ZALVINIA.Hub.HubB2BReadApi.Document[] hubDocuments = GetHubDocuments(hubAuth, new DocumentFilter { StatusType = status }, lastStatusChangeDate);
             
             //Crea documentstate per ogni documento tornato dalle hub
-            return CreateDocumentsStates(hubAuth, hubDocuments);
+            return CreateDocumentsStates(hubDocuments);
         }       
 
-        /// <summary>
-        /// Converts the documents one by one in service order. Each conversion can call the message
-        /// service twice, so 10 documents can cost up to 20 extra downloadMessages calls.
-        /// </summary>
-        private IEnumerable<DocumentState> CreateDocumentsStates(ZALVINIA.Hub.HubService.Auth hubAuth, WebServ.Document[] hubDocuments)
-        {
-            DocumentState documentState = null;
-            List<DocumentState> documentsStates = new List<DocumentState>();
-            foreach (ZALVINIA.Hub.HubService.Document hubDocument in hubDocuments)
-            {
-                //Crea l'oggetto stato del documento
-                documentState = CreateDocumentState(hubAuth, hubDocument);
-                //Aggiunge l'elemento alla lista                
-                documentsStates.Add(documentState);
-            }
-            return documentsStates;
-        }
-
-        private DocumentState CreateDocumentState(ZALVINIA.Hub.HubService.Auth hubAuth, WebServ.Document hubDocument)
-        {            
-            // The outcome depends on Active and IsSentToSdI. For an active document that was sent,
-            // any message sets HasSdIResults, and the first message's sdi.id becomes
-            // ExternalIdentification. For an inactive document, the PackageId becomes
-            // ExternalIdentification, and NoticeRejected tells whether any message has type "NR".
-            DocumentState documentState = new DocumentState(hubDocument);
-                if (documentState.Active == true)
-                {                    
-                    if (documentState.IsSentToSdI())
-                    {
-                        String token = null;
-                        WebMessageServ.Auth hubMessageAuth = CreateHubMessageAuth();
-                        // The last-downloaded argument is always 0 here, the same value
-                        // DownloadMessages sends, and the out token is not read.
-                        WebMessageServ.Message[] sdiMessages = hubMessageApiProxy.downloadMessages(hubMessageAuth, documentState.DocumentIdentity.HubId, 0, out token);
-                        
-                        //Analizza per verificare se è stato trovato un sid message per questo documento
-                        if (sdiMessages.Count() > 0)
-                        {
-                            //Imposta il valore trovato talmente flag nel documento
-                            documentState.HasSdIResults = true;
-
-                            // Only the first message's id is used, in the order the service
-                            // returns the messages.
-                            WebMessageServ.Message sdiMessage = sdiMessages[0];
-                            documentState.FileMetadata.ExternalIdentification = sdiMessage.sdi.id;
-                        }
-                    }
-                } 
-                else if (documentState.Active == false)
-                {
-                    // The package id is assigned before any message is read, so it is set even
-                    // when the document has no messages.
-                    documentState.FileMetadata.ExternalIdentification = documentState.DocumentIdentity.PackageId;
-
-                    String token = null;
-                    WebMessageServ.Auth hubMessageAuth = CreateHubMessageAuth();
-                    WebMessageServ.Message[] sdiMessages = hubMessageApiProxy.downloadMessages(hubMessageAuth, documentState.DocumentIdentity.HubId, 0, out token);
-                    // String == compares ordinally, so only an exact "NR" matches; an empty
-                    // message list gives false.
-                    documentState.NoticeRejected = sdiMessages.Where(p => p.sdi.type == "NR").Count() > 0;
-                }
-
-                // For sent documents the messages are downloaded again. This is the only place
-                // where an inactive document can get HasSdIResults set; the other fields are
-                // reassigned from this download using the same rules as above.
-                if (documentState.IsSentToSdI())
-                {                    
-                    String token = null;
-                    WebMessageServ.Auth hubMessageAuth = CreateHubMessageAuth();
-                    WebMessageServ.Message[] sdiMessages = hubMessageApiProxy.downloadMessages(hubMessageAuth, documentState.DocumentIdentity.HubId, 0, out token);
-
-                    //Analizza per verificare se è stato trovato un sid message per questo documento
-                    if (sdiMessages.Count() > 0)
-                    {
-                        //Imposta il valore trovato talmente flag nel documento
-                        documentState.HasSdIResults = true;
-
-                        if (documentState.Active == true)
-                        {
-                            WebMessageServ.Message sdiMessage = sdiMessages[0];
-                            documentState.FileMetadata.ExternalIdentification = sdiMessage.sdi.id;
-                        }
-                        else if (documentState.Active == false)
-                        {
-                            documentState.FileMetadata.ExternalIdentification = documentState.DocumentIdentity.PackageId;
-                            documentState.NoticeRejected = sdiMessages.Where(p => p.sdi.type == "NR").Count() > 0;
-                        }
-                    }
-                }
-            return documentState;
-        }
         #endregion
 
         #region Invio documentale
-
-        /// <summary>
-        /// Each upload carries exactly one file, built from the document by CopyTo, plus the given
-        /// sender, recipient and flow; when the document has no file, null is returned, and
-        /// UploadDocument then sends a one-element array holding null.
-        /// </summary>
-        private static WebServ.Upload CreateUpload(Document document, String senderId, String recipientId, WebServ.Flow hubFlow)
-        {
-            WebServ.Upload upload = null;
-            if (document.File != null)
-            {                
-                WebServ.File hubFile = new WebServ.File();
-                document.CopyTo(hubFile);
-
-                //Crea un oggetto upload per ogni elemento passato nella lista in input
-                upload = new WebServ.Upload();
-                //Valorizza il sender Id
-                upload.senderId = senderId;
-                //Valorizza il recipient Id
-                upload.recipientId = recipientId;
-                //Valorizza il flow
-                upload.flow = hubFlow;
-                //ValorizzA il file
-                upload.files = new WebServ.File[] { hubFile };
-            }
-            return upload;
-        }
-        
 
         /// <summary>
         /// Effettua l'upload di un documento sul Hub
@@ -719,173 +441,9 @@ namespace ZALVINIA.Hub.Clients
             return documentsBundleResult;
         }
 
-        /// <summary>
-        /// Effettua l'upload di un documento sul Hub
-        /// </summary>
-        /// <param name="document">Documento da inviare</param>
-        /// <param name="transmitter">Informazioni del trasmittente</param>
-        /// <param name="sender">Informazioni del mittente</param>
-        /// <param name="recipient">Informazioni del destinatario</param>
-        /// <param name="flow">Informazioni sul flusso di destinazione (per associazione del codice fornitore)</param>
-        /// <exception cref="FaultException">In caso di eccezioni server o di validazione</exception>        
-        public DocumentState UploadDocument(Transmitter transmitter, Sender sender, Recipient recipient, Document document, Flow flow)
-        {
-            try
-            {
-                String token = null;
-                DocumentState documentState = null;
-                //Recupera il flow per il fornitore
-                ZALVINIA.Hub.HubService.Flow hubFlow = new ZALVINIA.Hub.HubService.Flow();
-                // The flow is copied into the service type before the call; CopyTo is called on it
-                // without a null check.
-                flow.CopyTo(hubFlow);
-
-                //Crea la struttura di autenticazione dall'oggetto di autenticazione
-                ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-
-                // packageId is always sent as null.
-                String packageId = null;
-                WebServ.Upload upload = CreateUpload(document, sender.Id, recipient.Id, hubFlow);
-                WebServ.Upload[] hubUploads = new WebServ.Upload[] { upload };
-
-                // transmitter.Id goes as a separate argument, while the sender and recipient ids
-                // travel inside the upload; the out token is not used.
-                WebServ.Document[] hubDocuments = hubApiProxy.uploadFiles(hubAuth, transmitter.Id, packageId, hubUploads, out token);
-                if (hubDocuments.Count() > 0)
-                {
-                    // Only the first returned document becomes the state; an empty result returns
-                    // null.
-                    WebServ.Document hubDocument = hubDocuments.First();
-                    documentState = new DocumentState(hubDocument);
-                }
-                return documentState;
-            }
-            //Catch tutte le eccezioni di validazione del documento
-            catch (System.ServiceModel.FaultException<WebServ.ValidationException>)
-            {
-                //Rigira l'eccezione verso il chiamante
-                throw;
-            }            
-        }
-        #endregion
-
-        #region Download documentale
-        /// <summary>
-        /// Effettua il download del documento indicato
-        /// </summary>
-        /// <param name="documentIdentity">I dati che identificano il documento richiesto</param>
-        /// <exception cref="FaultException">Nel caso in cui si verifichino anomalie sul Web Service</exception>
-        /// <returns>L'oggetto document che risponde allo stato desiderato</returns>
-        public Document DownloadDocument(DocumentIdentity documentIdentity)
-        {
-            // Returns null when the service returns no document for the identity.
-            String token = null;
-            Document document = null;
-            //Crea l'identificativo dalla richiesta
-            WebServ.Identifier hubIdentifier = new WebServ.Identifier();
-            documentIdentity.CopyTo(hubIdentifier);
-
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            ZALVINIA.Hub.HubService.Filter hubFilter = new ZALVINIA.Hub.HubService.Filter() { identifier = hubIdentifier };
-
-            // The filter holds only the identifier, and only the first returned document with
-            // content is used.
-            WebServ.DocumentWithContent[] hubDocumentsWithContent = hubApiProxy.downloadFiles(hubAuth, hubFilter, out token);            
-            if (hubDocumentsWithContent.Count() > 0)
-            {
-                WebServ.DocumentWithContent hubDocument = hubDocumentsWithContent.First();
-                File file = new File(hubDocument);
-                // The document is built from the downloaded metadata's date and id and a state
-                // read from the same response, and then gets the file built from that response.
-                document = new Document(hubDocument.metadata.date, hubDocument.metadata.id, new DocumentState(hubDocument));
-                document.File = file;
-
-
-            }
-            return document;
-        }
-        #endregion
-
-        #region Download messaggi   
-        /// <summary>
-        /// Effettua il download dei messaggi associati al documento richiesto
-        /// </summary>
-        /// <param name="documentIdentity">I dati che identificano il documento richiesto</param>
-        /// <exception cref="FaultException">Nel caso in cui si verifichino anomalie sul Web Service</exception>
-        /// <returns>La lista di messaggi SDI associati al documento inviato</returns>
-        public IEnumerable<SdIMessage> DownloadMessages(DocumentIdentity documentIdentity)
-        {
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            WebMessageServ.Auth hubMessageAuth = CreateHubMessageAuth();
-            // This value is never changed, so 0 is always sent, as in CreateDocumentState.
-            long lastDownloaded = 0;
-            String token = null;
-
-            List<SdIMessage> resultMessages = new List<SdIMessage>();
-            
-            // Messages are looked up by HubId alone, and the other identity fields are not sent.
-            WebMessageServ.Message[] hubMessages = hubMessageApiProxy.downloadMessages(hubMessageAuth, documentIdentity.HubId, lastDownloaded, out token);
-            // Messages are converted in service order; the out token is not read.
-            foreach (WebMessageServ.Message hubMessage in hubMessages)
-            {
-                SdIMessage message = new SdIMessage(hubMessage);
-                resultMessages.Add(message);
-            }
-            return resultMessages;
-        }
         #endregion
 
         #region Conferma, Accetazione, Rifiuto e Condivisione
-        /// <summary>
-        /// Conferma la ricezione di un documento importato in Sistemistico.
-        /// <param name="documentIdentity">Identificativo univoco del documento da confermare</param>
-        /// </summary>
-        /// <exception cref="FaultException">Nel caso in cui si verifichino anomalie sul Web Service</exception>
-        public void ConfirmDocumentDownload(DocumentIdentity documentIdentity)
-        {
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            // Confirms one document per call, identified only by its HubId.
-            hubApiProxy.confirmDownloads(hubAuth, new String[] { documentIdentity.HubId });            
-        }
-
-        /// <summary>
-        /// Accetta la consegna del documento passato
-        /// </summary>
-        /// <param name="documentIdentity">Identificativo univoco del documento da accettare</param>
-        /// <param name="reason">La motivazione dell'operazione</param>
-        /// <exception cref="FaultException">Nel caso in cui si verifichino anomalie sul Web Service</exception>
-        public void AcceptDocument(DocumentIdentity documentIdentity, String reason)
-        {
-            //Crea l'identificativo dalla richiesta
-            WebServ.Identifier hubIdentifier = new WebServ.Identifier();
-            documentIdentity.CopyTo(hubIdentifier);
-
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            // The service receives only the HubId and the reason text, in a single Reason entry.
-            hubApiProxy.acceptFiles(hubAuth, new WebServ.Reason[] { new WebServ.Reason() { hubId = documentIdentity.HubId, description = reason } });
-        }
-
-        /// <summary>
-        /// Rifiuta la consegna del documento passato
-        /// </summary>
-        /// <param name="documentIdentity">Identificativo univoco del documento da riifiutare</param>
-        /// <param name="reason">La motivazione dell'operazione</param>
-        /// <exception cref="FaultException">Nel caso in cui si verifichino anomalie sul Web Service</exception>
-        public void RejectDocument(DocumentIdentity documentIdentity, String reason)
-        {
-            //Crea l'identificativo dalla richiesta
-            WebServ.Identifier hubIdentifier = new WebServ.Identifier();
-            documentIdentity.CopyTo(hubIdentifier);
-
-            //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
-            // As in AcceptDocument, only the HubId and the reason are sent, wrapped in a
-            // one-element Reason array.
-            hubApiProxy.rejectFiles(hubAuth, new WebServ.Reason[] { new WebServ.Reason() { hubId = documentIdentity.HubId, description = reason } });
-        }
 
         /// <summary>
         /// Condivide il documento passato con il distinatario passato come parametro
@@ -896,17 +454,17 @@ namespace ZALVINIA.Hub.Clients
         public void ShareDocument(DocumentIdentity documentIdentity, Subject subject)
         {
             //Crea l'identificativo dalla richiesta
-            WebServ.Identifier hubIdentifier = new WebServ.Identifier();
+            ZALVINIA.Hub.HubB2BWriteApi.Identifier hubIdentifier = new ZALVINIA.Hub.HubB2BWriteApi.Identifier();
             documentIdentity.CopyTo(hubIdentifier);
 
             //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubService.Auth hubAuth = CreateHubAuth();
+            ZALVINIA.Hub.HubB2BWriteApi.Auth hubAuth = CreateWriteHubAuth();
             try
             {
                 // shareFile takes the document's HubId and the subject's Id.
-                hubApiProxy.shareFile(hubAuth, documentIdentity.HubId, subject.Id);
+                hubWriteApiProxy.shareFile(hubAuth, documentIdentity.HubId, subject.Id);
             }
-            catch (FaultException<ZALVINIA.Hub.HubService.ValidationException> exception)
+            catch (FaultException<ZALVINIA.Hub.HubB2BWriteApi.ValidationException> exception)
             {
                 // A validation fault whose code is "404" becomes a plain Exception that names the
                 // HubId.
@@ -940,51 +498,6 @@ namespace ZALVINIA.Hub.Clients
             return resultBundle;
         }
 
-        /// <summary>
-        /// Effettua l'invio di una comunicazione sul Hub
-        /// </summary>
-        /// <param name="transmitter">Informazioni del trasmittente</param>
-        /// <param name="sender">Informazioni del mittente</param>
-        /// <param name="vatDataComm">Comunicazione da inviare</param>
-        /// <exception cref="FaultException">In caso di eccezioni server o di validazione</exception>        
-        public SendingVATDataCommResult SendVATDataComm(Transmitter transmitter, Sender sender, VATDataComm vatDataComm)
-        {
-            SendingVATDataCommResult vatDataCommResult = null;
-            try
-            {
-                Boolean massUpload;
-                String packageId, vatCommunication, warning;
-                // This call takes the username, token and application name as separate arguments
-                // and reads them from the shared state directly, without building an Auth
-                // structure; quarter and year are sent as their ToString text.
-                String sendResult = hubLiquidIvaApiProxy.sendLiquidazioneIVA(credential.Username,
-                                                    SecurityToken,
-                                                    ApplicationName,
-                                                    vatDataComm.CompanyFiscalCode,
-                                                    transmitter.Id,
-                                                    sender.Id,
-                                                    vatDataComm.File.Content,
-                                                    vatDataComm.File.Metadata.Name,
-                                                    vatDataComm.ReferencePeriod.ReferenceQuarter.ToString(),
-                                                    vatDataComm.ReferencePeriod.ReferenceYear.ToString(),
-                                                    vatDataComm.SignatoryFiscalCode,
-                                                    vatDataComm.SignatoryPin,
-                                                    vatDataComm.Signed,
-                                                    out massUpload,
-                                                    out packageId,
-                                                    out vatCommunication,
-                                                    out warning);
-                // massUpload is negated into the fourth argument, the fifth is always
-                // String.Empty, and the string the service returned goes last.
-                vatDataCommResult = new SendingVATDataCommResult(packageId, vatCommunication, warning, !massUpload, String.Empty, sendResult);
-            }
-
-            catch (FaultException faultException)
-            {
-                throw faultException;
-            }
-            return vatDataCommResult;
-        }
         #endregion
 
         #region Rilascio documenti
@@ -996,59 +509,6 @@ namespace ZALVINIA.Hub.Clients
             // Close and Dispose do the same thing; after the first call the proxies are null and
             // further calls do nothing.
             Dispose();
-        }
-
-        /// <exclude />
-        /// <summary>
-        /// Metodo di IDisposable.Dispose per rilasciare tutte le risorse utilizzate
-        /// </summary>
-        /// <param name="disposing">Indica se è un rilascio esplicito da parte dell'utente</param>
-        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
-        protected virtual void Dispose(Boolean disposing)
-        {
-            if (!this.disposed)
-            {
-                if (disposing)
-                {
-                    // Only proxies in the Opened state are closed; a proxy in any other state is
-                    // released by dropping the reference.
-                    if (hubApiProxy != null)
-                    {
-                        if (hubApiProxy.State == CommunicationState.Opened)
-                        {
-                            hubApiProxy.Close();
-                        }
-                        hubApiProxy = null;
-                    }
-
-                    if (hubMessageApiProxy != null)
-                    {
-                        if (hubMessageApiProxy.State == CommunicationState.Opened)
-                            hubMessageApiProxy.Close();
-                        hubMessageApiProxy = null;
-                    }
-
-                    if (hubLiquidIvaApiProxy != null)
-                    {
-                        if (hubLiquidIvaApiProxy.State == CommunicationState.Opened)
-                            hubLiquidIvaApiProxy.Close();
-                        hubLiquidIvaApiProxy = null;
-                    }
-
-                    // Closing the tracer unsubscribes it from the shared inspector, so no further
-                    // messages are written even though the behavior stays on the endpoints.
-                    if (soapMessageTracer != null)
-                    {
-                        soapMessageTracer.Close();
-                        soapMessageTracer = null;
-                    }
-
-                }
-                // L'oggetto disposed è impostato a true.
-                // Se un altro thread esegue la chiamata a Dispose mentre è in corso questa operazione, il flag consente
-                // di restituire in tutti i casi una risposta positiva
-                disposed = true;
-            }
         }
 
         /// <exclude />

@@ -13,7 +13,7 @@ using ZALVINIA.Hub.Model;
 
 namespace ZALVINIA.Hub.Clients
 {
-    public class HubReceiverClient : IHubReceiverClient, IDisposable
+    public partial class HubReceiverClient : IHubReceiverClient, IDisposable
     {
         /// <summary>
         /// The only resource this client holds. The client owns it and sets it to null once

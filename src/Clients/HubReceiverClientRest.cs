@@ -83,6 +83,55 @@ namespace ZALVINIA.Hub.Clients
             return this.hubRest.GetDocumentsStatesChangedFrom(filter, fromDate);
         }
 
+        DocumentState IHubReceiverClient.GetDocumentState(DocumentIdentity documentIdentity)
+        {
+            return this.hubRest.GetDocumentState(documentIdentity);
+        }
+
+        /// <summary>
+        /// These always throw, because the REST receiver offers no listing by status, no
+        /// accountants lookup and no sharing.
+        /// </summary>
+        IEnumerable<DocumentState> IHubReceiverClient.GetAvailableDocumentsStates()
+        {
+            throw new NotSupportedException();
+        }
+
+        IEnumerable<DocumentState> IHubReceiverClient.GetAvailableDocumentsStates(DocumentType documentType)
+        {
+            throw new NotSupportedException();
+        }
+
+        IEnumerable<DocumentState> IHubReceiverClient.GetAvailableDocumentsStates(Recipient recipient)
+        {
+            throw new NotSupportedException();
+        }
+
+        IEnumerable<DocumentState> IHubReceiverClient.GetAvailableDocumentsStates(DateTime fromDate)
+        {
+            throw new NotSupportedException();
+        }
+
+        IEnumerable<DocumentState> IHubReceiverClient.GetReceivedDocumentsStates(DateTime fromDate)
+        {
+            throw new NotSupportedException();
+        }
+
+        IEnumerable<DocumentState> IHubReceiverClient.GetExpiredTimeLimitDocumentsStates(DateTime fromDate)
+        {
+            throw new NotSupportedException();
+        }
+
+        IEnumerable<Accountant> IHubReceiverClient.GetSignedUpAccountants(string companyId)
+        {
+            throw new NotSupportedException();
+        }
+
+        void IHubReceiverClient.ShareDocument(DocumentIdentity documentIdentity, Accountant accountant)
+        {
+            throw new NotSupportedException();
+        }
+
         void IHubReceiverClient.RejectDocument(DocumentIdentity documentiIdentity, string reason)
         {
             this.hubRest.RejectDocument(documentiIdentity, reason);

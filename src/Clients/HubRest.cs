@@ -422,6 +422,24 @@ namespace ZALVINIA.Hub.Clients
             return messages;
         }
 
+        /// <summary>
+        /// A document exists when the signed-in user can read its state; any failure of that
+        /// lookup counts as not found.
+        /// </summary>
+        public bool DocumentExists(DocumentIdentity documentIdentity)
+        {
+            this.InitializeSender();
+            try
+            {
+                this.invoicesSender.GetUploadedInvoiceState(documentIdentity.HubId);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
         public void ConfirmDocumentDownload(DocumentIdentity documentIdentity)
         {
             this.InitializeDownloader();

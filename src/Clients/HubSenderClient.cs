@@ -11,7 +11,7 @@ using ZALVINIA.Hub.Model;
 
 namespace ZALVINIA.Hub.Clients
 {
-    public class HubSenderClient : IHubSenderClient, IDisposable
+    public partial class HubSenderClient : IHubSenderClient, IDisposable
     {
         /// <summary>
         /// The only resource held; this client owns it and sets it to null on disposal.

@@ -72,6 +72,28 @@ namespace ZALVINIA.Hub.Clients
 			throw new NotSupportedException();
 		}
 
+		/// <summary>
+		/// These always throw, because the REST sender offers no listing by filter and no
+		/// accountants lookup.
+		/// </summary>
+		IEnumerable<DocumentState> IHubSenderClient.GetDocumentsStates(DocumentFilter filter)
+		{
+			throw new NotSupportedException();
+		}
+
+		IEnumerable<Accountant> IHubSenderClient.GetSignedUpAccountants(string companyIdentity)
+		{
+			throw new NotSupportedException();
+		}
+
+		/// <summary>
+		/// The sent documents whose status changed since the given date, as the SOAP client lists them.
+		/// </summary>
+		IEnumerable<DocumentState> IHubSenderClient.GetDocumentsStates(DateTime lastStatusChangeDate)
+		{
+            return this.hubRest.GetActiveDocumentsStatesChangedFrom(new DocumentFilter(), lastStatusChangeDate);
+		}
+
 		UploadDocumentResult IHubSenderClient.UploadDocument(Transmitter transmitter, Sender sender, Recipient recipient, Document document, Flow flow)
 		{
             // The raw HubRest result is wrapped in UploadDocumentResult.

@@ -8,18 +8,14 @@ namespace ZALVINIA.Hub.Clients
     /// Client for received documents: listing changes, accepting or rejecting, downloading and
     /// confirming the download.
     /// </summary>
-    public interface IHubReceiverClient : IDisposable
+    public partial interface IHubReceiverClient : IDisposable
     {
-        string Authenticate(HubModel.Credential credentials, string applicationName);
-
         /// <summary>
         /// Sets an existing token so no new authentication round trip is needed.
         /// </summary>
         void SetAuthentication(HubModel.Credential credential, string securityToken, string applicationName);
 
         IEnumerable<HubModel.DocumentState> GetDocumentsChangedFrom(HubModel.DocumentFilter filter, DateTime fromDate);
-
-        void AcceptDocument(HubModel.DocumentIdentity documentiIdentity, string reason);
 
         void RejectDocument(HubModel.DocumentIdentity documentiIdentity, string reason);
 

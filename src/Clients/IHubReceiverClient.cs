@@ -9,7 +9,7 @@ using ZALVINIA.Hub.Model;
 
 namespace ZALVINIA.Hub.Clients
 {
-    public interface IHubReceiverClient
+    public partial interface IHubReceiverClient
     {
         /// <summary>
         /// No other member takes the credentials or this returned string.
@@ -29,9 +29,6 @@ namespace ZALVINIA.Hub.Clients
         /// Accept and reject each take one free-text reason with the identity.
         /// </summary>
         void AcceptDocument(DocumentIdentity documentiIdentity, string reason);
-        void RejectDocument(DocumentIdentity documentiIdentity, string reason);
-        Document DownloadDocument(DocumentIdentity documentIdentity);
-        void ConfirmDocumentDownload(DocumentIdentity documentIdentity);
         DocumentState GetDocumentState(DocumentIdentity documentIdentity);
         IEnumerable<Accountant> GetSignedUpAccountants(string companyId);
         void ShareDocument(DocumentIdentity documentIdentity, Accountant accountant);

@@ -7,7 +7,7 @@ namespace ZALVINIA.Hub.Clients
     /// <summary>
     /// Client for sending documents and for following their state on the hub.
     /// </summary>
-    public interface IHubSenderClient : IDisposable
+    public partial interface IHubSenderClient : IDisposable
     {
         string Authenticate(HubModel.Credential credentials, string applicationName);
 

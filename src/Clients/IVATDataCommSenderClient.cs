@@ -1,16 +1,24 @@
-/*
- * Declares sending VAT settlement data either as a bundle yielding several results or as one
- * communication.
- */
+using System;
 using System.Collections.Generic;
 using ZALVINIA.Hub.Model;
 
 namespace ZALVINIA.Hub.Clients
 {
-    public interface IVATDataCommSenderClient
+    /// <summary>
+    /// Client for periodic VAT reports, with authentication, sending and state lookup by hub
+    /// identifier.
+    /// </summary>
+    public interface IVATDataCommSenderClient : IDisposable
     {
         string Authenticate(Credential credential, string applicationName);
+
+        /// <summary>
+        /// Returns one result for each report in the bundle.
+        /// </summary>
         IEnumerable<SendingVATDataCommResult> SendVATDataCommBundle(VATDataCommBundle bundle);
+
         SendingVATDataCommResult SendVATDataComm(Transmitter transmitter, Sender sender, VATDataComm vatDataComm);
+
+        VATDataCommState GetVATDataCommState(string hubId);
     }
 }

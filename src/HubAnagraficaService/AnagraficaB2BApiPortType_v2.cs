@@ -1,27 +1,28 @@
-namespace ZALVINIA.Hub.HubAnagraficaService {
-    using System.ServiceModel;
-    using System.Xml.Serialization;
-    using System;
-    
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://anagrafica.b2b.hub.solradex.com/v2", ConfigurationName="HubAnagraficaService.AnagraficaB2BApiPortType_v2")]
-    internal interface AnagraficaB2BApiPortType_v2 {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        healthResponse health(health request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [System.ServiceModel.FaultContractAttribute(typeof(AnagraficaAuthException), Action="", Name="anagraficaAuthException", Namespace="http://schema.anagrafica.b2b.hub.solradex.com/v2")]
-        [System.ServiceModel.FaultContractAttribute(typeof(AnagraficaException), Action="", Name="anagraficaException", Namespace="http://schema.anagrafica.b2b.hub.solradex.com/v2")]
-        aziendeListResponse aziendeList(aziendeList request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [System.ServiceModel.FaultContractAttribute(typeof(AnagraficaAuthException), Action="", Name="anagraficaAuthException", Namespace="http://schema.anagrafica.b2b.hub.solradex.com/v2")]
-        [System.ServiceModel.FaultContractAttribute(typeof(AnagraficaException), Action="", Name="anagraficaException", Namespace="http://schema.anagrafica.b2b.hub.solradex.com/v2")]
-        commercialistiListResponse commercialistiList(commercialistiList request);
+using System;
+using System.CodeDom.Compiler;
+using System.ServiceModel;
+using System.Xml.Serialization;
+
+namespace ZALVINIA.Hub.HubAnagraficaService
+{
+    [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [ServiceContractAttribute(Namespace = "http://anagrafica.b2b.hub.solradex.com/v2", ConfigurationName = "HubAnagraficaService.AnagraficaB2BApiPortType_v2")]
+    internal partial interface AnagraficaB2BApiPortType_v2
+    {
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        healthResponse health(ZALVINIA.Hub.HubAnagraficaService.health request);
+
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAnagraficaService.AnagraficaException), Action = "", Name = "anagraficaException", Namespace = "http://schema.anagrafica.b2b.hub.solradex.com/v2")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAnagraficaService.AnagraficaAuthException), Action = "", Name = "anagraficaAuthException", Namespace = "http://schema.anagrafica.b2b.hub.solradex.com/v2")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        aziendeListResponse aziendeList(ZALVINIA.Hub.HubAnagraficaService.aziendeList request);
+
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAnagraficaService.AnagraficaException), Action = "", Name = "anagraficaException", Namespace = "http://schema.anagrafica.b2b.hub.solradex.com/v2")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAnagraficaService.AnagraficaAuthException), Action = "", Name = "anagraficaAuthException", Namespace = "http://schema.anagrafica.b2b.hub.solradex.com/v2")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        commercialistiListResponse commercialistiList(ZALVINIA.Hub.HubAnagraficaService.commercialistiList request);
     }
 }

@@ -1,29 +1,32 @@
-namespace ZALVINIA.Hub.HubAuthService {
-    using System.ServiceModel;
-    using System.Xml.Serialization;
-    using System;
+using System.CodeDom.Compiler;
+using System.ServiceModel;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://auth.hub.solradex.com/v1", ConfigurationName="HubAuthService.AuthApiPortType_v1")]
-    internal interface AuthApiPortType_v1 {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        healthResponse health(health request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [System.ServiceModel.FaultContractAttribute(typeof(AuthenticationException), Action="", Name="authenticationException", Namespace="http://schema.auth.hub.solradex.com/v1")]
-        verifyDigestResponse verifyDigest(verifyDigest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [System.ServiceModel.FaultContractAttribute(typeof(AuthenticationException), Action="", Name="authenticationException", Namespace="http://schema.auth.hub.solradex.com/v1")]
-        verifyTokenResponse verifyToken(verifyToken request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [System.ServiceModel.FaultContractAttribute(typeof(AuthenticationException), Action="", Name="authenticationException", Namespace="http://schema.auth.hub.solradex.com/v1")]
-        getNonceResponse getNonce(getNonce request);
+namespace ZALVINIA.Hub.HubAuthService
+{
+#pragma warning disable 1591
+
+    [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [ServiceContractAttribute(Namespace = "http://auth.hub.solradex.com/v1", ConfigurationName = "HubAuthService.AuthApiPortType_v1")]
+    internal partial interface AuthApiPortType_v1
+    {
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        healthResponse health(ZALVINIA.Hub.HubAuthService.health request);
+
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAuthService.AuthenticationException), Action = "", Name = "authenticationException", Namespace = "http://schema.auth.hub.solradex.com/v1")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        ZALVINIA.Hub.HubAuthService.verifyDigestResponse verifyDigest(ZALVINIA.Hub.HubAuthService.verifyDigest request);
+
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAuthService.AuthenticationException), Action = "", Name = "authenticationException", Namespace = "http://schema.auth.hub.solradex.com/v1")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        ZALVINIA.Hub.HubAuthService.verifyTokenResponse verifyToken(ZALVINIA.Hub.HubAuthService.verifyToken request);
+
+        [OperationContractAttribute(Action = "", ReplyAction = "*")]
+        [FaultContractAttribute(typeof(ZALVINIA.Hub.HubAuthService.AuthenticationException), Action = "", Name = "authenticationException", Namespace = "http://schema.auth.hub.solradex.com/v1")]
+        [XmlSerializerFormatAttribute(SupportFaults = true)]
+        ZALVINIA.Hub.HubAuthService.getNonceResponse getNonce(ZALVINIA.Hub.HubAuthService.getNonce request);
     }
+#pragma warning restore 1591
 }

@@ -6,7 +6,7 @@ namespace ZALVINIA.Hub.HubMessageService {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://b2b.hub.solradex.com/v4", ConfigurationName="HubMessageService.MessageApiPortType_v4")]
-    internal interface MessageApiPortType_v4 {
+    internal partial interface MessageApiPortType_v4 {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]

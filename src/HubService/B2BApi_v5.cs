@@ -6,7 +6,7 @@ namespace ZALVINIA.Hub.HubService {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://b2b.hub.solradex.com/v5", ConfigurationName="HubService.B2BApiPortType_v5")]
-    internal interface B2BApiPortType_v5 {
+    internal partial interface B2BApiPortType_v5 {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -554,18 +554,6 @@ namespace ZALVINIA.Hub.HubService {
     internal partial class B2BApiPortType_v5Client : System.ServiceModel.ClientBase<ZALVINIA.Hub.HubService.B2BApiPortType_v5>, ZALVINIA.Hub.HubService.B2BApiPortType_v5 {
         
         public B2BApiPortType_v5Client() {
-        }
-        
-        public B2BApiPortType_v5Client(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        public B2BApiPortType_v5Client(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public B2BApiPortType_v5Client(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
         }
         
         public B2BApiPortType_v5Client(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class Company : Subject
+	public partial class Company : Subject
 	{
 		#region Constructors
 
@@ -44,27 +44,5 @@ namespace ZALVINIA.Hub.Model
 		}
 
 		#endregion
-
-
-		public string VatTaxId { get; set; }
-
-		public string FiscalCode { get; set; }
-
-		public string CompanyName { get; set; }
-
-		public string Type { get; set; }
-
-		public LegalResidence LegalResidence { get; set; }
-
-		public DateTime LastChangeDate { get; set; }
-
-		List<Office> linkedOffices;
-		public IEnumerable<Office> LinkedOffices
-		{
-			get 
-			{
-				return this.linkedOffices;
-			}
-		}
 	}
 }

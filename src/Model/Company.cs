@@ -9,34 +9,9 @@ using ZALVINIA.Hub.HubAnagraficaService;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class Company : Subject
+	public partial class Company : Subject
 	{
 		private List<Office> linkedOffices;
-
-		public Company(string id) : base(SubjectType.Company, id)
-		{
-			VatTaxId = id;
-		}
-
-		public Company(Azienda azienda) : base(SubjectType.Company, azienda.partitaIva)
-		{
-			VatTaxId = azienda.partitaIva;
-			FiscalCode = azienda.codiceFiscale;
-			CompanyName = azienda.ragioneSociale;
-			Type = azienda.tipologia;
-			LegalResidence = new LegalResidence(azienda.sedeLegale);
-			LastChangeDate = azienda.dataUltimaModifica.ToDateTime();
-			// Offices are added in registry order. A null office array leaves the list empty
-			// rather than null.
-			linkedOffices = new List<Office>();
-			Office office = null;
-			if (azienda.uffici != null)
-				foreach (Ufficio u in azienda.uffici)
-				{
-					office = new Office(u);
-					linkedOffices.Add(office);
-				}
-		}
 
 		public string VatTaxId
 		{

@@ -9,7 +9,7 @@ namespace ZALVINIA.Hub.Model
 	/// <summary>
 	/// Outgoing document with its metadata, main file and attachments.
 	/// </summary>
-	public class Document
+	public partial class Document
 	{
 		public Document(System.DateTime issuedDate, string number)
         {
@@ -58,15 +58,8 @@ namespace ZALVINIA.Hub.Model
 			hubFile.attachments = hubAttachments.ToArray();
 		}
 
-		public DocumentState DocumentState { get; private set; }
-
-        public DocumentMetadata Metadata { get; private set; }
-
 		public String EmailForCourtesyMessage { get; set; }
 
-		public Model.File File { get; set; }
-
-		List<Model.File> attachments;
 		/// <summary>
 		/// There is no null check, so a null entry fails later in CopyTo at attachment.CopyTo.
 		/// </summary>
@@ -74,21 +67,6 @@ namespace ZALVINIA.Hub.Model
         {
             this.attachments.Add(file);
         }
-
-		public void AddAttachment(FileType type, string name, byte[] content)
-		{
-			this.AddAttachment(type, name, content, null);
-		}
-
-		public void AddAttachment(FileType type, string name, byte[] content, string annotation)
-		{
-			this.AddAttachment(new File() { Metadata = new FileMetadata() { Name = name, Type = type}, Content = content, Annotation = annotation });
-		}
-
-		public IEnumerable<Model.File> Attachments
-		{
-			 get { return this.attachments;}
-		}
 
 		#region Internal
 

@@ -12,20 +12,9 @@ using ZALVINIA.Hub.HubService;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class Document
+	public partial class Document
 	{
 		private List< File> attachments;
-
-		public Document(DateTime issuedDate, string number)
-		{
-			Metadata = new DocumentMetadata(issuedDate, number);
-			attachments = new List<File>();
-		}
-
-		public Document(DateTime issuedDate, string number, DocumentState documentState) : this(issuedDate, number)
-		{
-			DocumentState = documentState;
-		}
 
 		internal void CopyTo(HubService.File hubFile)
 		{
@@ -64,11 +53,6 @@ namespace ZALVINIA.Hub.Model
 			get; set;
 		}
 
-		public void AddAttachment(File file)
-		{
-			attachments.Add(file);
-		}
-
 		public void AddAttachment(FileType type, string name, byte[] content)
 		{
 			AddAttachment(type, name, content, null);
@@ -98,30 +82,6 @@ namespace ZALVINIA.Hub.Model
 			{
 				return attachments;
 			}
-		}
-
-		/// <summary>
-		/// Returns null for any value not listed in the switch.
-		/// </summary>
-		internal static string TranslateDocumentType(DocumentType documentType)
-		{
-			string documentTypeTranslated = null;
-			switch (documentType)
-			{
-				case DocumentType.SDI:
-					documentTypeTranslated = "SDI";
-					break;
-				case DocumentType.B2B:
-					documentTypeTranslated = "B2B";
-					break;
-				case DocumentType.PEC:
-					documentTypeTranslated = "PEC";
-					break;
-				case DocumentType.EMAIL:
-					documentTypeTranslated = "EMAIL";
-					break;
-			}
-			return documentTypeTranslated;
 		}
 	}
 }

@@ -3,24 +3,8 @@ using ZALVINIA.Hub.HubB2BReadApi;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class DocumentFilter
+	public partial class DocumentFilter
 	{
-		public DocumentFilter()
-		{
-			this.StatusType = DocumentFlowStatusType.Undefined;
-		}
-		public string TransmitterId { get; set; }
-
-		public String SenderId { get; set; }
-
-		public String RecipientId { get; set; }
-
-		public DocumentFlowStatusType StatusType { get; set; }
-
-		public DocumentType DocumentType { get; set; }
-
-		public Nullable<bool> StatusActive { get; set; }
-
 		internal void CopyTo(ZALVINIA.Hub.HubB2BReadApi.Filter hubFilter)
 		{
 			hubFilter.transmitterId = this.TransmitterId;

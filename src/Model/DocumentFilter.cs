@@ -5,7 +5,7 @@
  */
 namespace ZALVINIA.Hub.Model
 {
-	public class DocumentFilter
+	public partial class DocumentFilter
 	{
 		public DocumentFilter()
 		{

@@ -1,15 +1,16 @@
-/*
- * Document flow states with explicit values; Undefined is zero, so an unset status reads as
- * Undefined.
- */
 namespace ZALVINIA.Hub.Model
 {
+    /// <summary>
+    /// The numeric values may be persisted or exchanged, so add new states only at the end and
+    /// never renumber.
+    /// </summary>
     public enum DocumentFlowStatusType
     {
         Undefined = 0,
         Loaded = 1,
         Registered = 2,
         Verified = 3,
+        RejectedByAgyo = 4,
         Rejected = 4,
         Signed = 5,
         AvailableOnHub = 6,
@@ -20,6 +21,12 @@ namespace ZALVINIA.Hub.Model
         Accepted = 11,
         Refuse = 12,
         Undeliverable = 13,
-        NoAnswer = 14
+        NoAnswer = 14,
+        Delivered = 15,
+        FailedDelivery = 16,
+        RejectedBySdI = 17,
+        Stored = 18,
+        Validated = 19,
+        Downloaded = 20,
     }
 }

@@ -4,7 +4,7 @@ namespace ZALVINIA.Hub.Model
     /// Unused parts of the identity stay null. Constructors only accept hubId, hubId plus
     /// packageId, or all three.
     /// </summary>
-    public class DocumentIdentity
+    public partial class DocumentIdentity
     {
 		public DocumentIdentity(string hubId)
 		{
@@ -22,19 +22,6 @@ namespace ZALVINIA.Hub.Model
 		{
 			this.BatchId = batchId;
 		}
-
-		public DocumentIdentity(ZALVINIA.Hub.HubService.Identifier identifier)
-		{
-			this.HubId = identifier.hubId;
-			this.PackageId = identifier.packageId;
-			this.BatchId = identifier.batchId;
-		}
-
-		public string HubId { get; private set; }
-
-		public string PackageId { get; private set; }
-
-		public string BatchId { get; private set; }
 
 		/// <summary>
 		/// Read and write APIs generate separate Identifier types with the same fields, so there is

@@ -8,23 +8,8 @@ namespace ZALVINIA.Hub.Model
 	/// <summary>
 	/// Set of the three identifier of document.
 	/// </summary>
-	public class DocumentIdentity
+	public partial class DocumentIdentity
 	{
-		public DocumentIdentity(string hubId)
-		{
-			HubId = hubId;
-		}
-
-		public DocumentIdentity(string hubId, string packageId) : this(hubId)
-		{
-			PackageId = packageId;
-		}
-
-		public DocumentIdentity(string hubId, string packageId, string batchId) : this(hubId, packageId)
-		{
-			BatchId = batchId;
-		}
-		
 		public DocumentIdentity(HubService.Identifier identifier)
 		{
 			HubId = identifier.hubId;

@@ -1,9 +1,10 @@
 using System;
 using TsDigital.EInvoicing;
+using Sending = TsDigital.EInvoicing.Sending;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class DocumentMetadata
+	public partial class DocumentMetadata
 	{
 		/// <summary>
 		/// The date given here is kept as is, even DateTime.MinValue.
@@ -36,10 +37,6 @@ namespace ZALVINIA.Hub.Model
 				this.IssuedDate = uploadedInvoiceState.IssueDate;
 			this.Number = uploadedInvoiceState.DocumentNumber;
 		}	
-
-		public DateTime? IssuedDate { get; private set; }
-
-		public string Number { get; private set; }
 
 		internal void CopyTo(HubB2BWriteApi.File hubFile)
 		{

@@ -9,14 +9,8 @@ namespace ZALVINIA.Hub.Model
 	/// <summary>
 	/// Metedata for the Document.
 	/// </summary>
-	public class DocumentMetadata
+	public partial class DocumentMetadata
 	{
-		public DocumentMetadata(DateTime issuedDate, string number)
-		{
-			IssuedDate = issuedDate;
-			Number = number;
-		}
-
 		public DocumentMetadata(HubService.Metadata metadata)
 		{
 			// DateTime.MinValue is read as "no date" and leaves IssuedDate null. CopyTo then

@@ -9,7 +9,7 @@ namespace ZALVINIA.Hub.Model
     /// Stato del documento transitato su Hub.
     /// Il metodo statico <see cref="ZALVINIA.Hub.API.GetDocumentState"/> crea oggetti di questo tipo.
     /// </summary>
-    public class DocumentState
+    public partial class DocumentState
     {
         #region Constructors
         /// <summary>
@@ -444,15 +444,6 @@ namespace ZALVINIA.Hub.Model
         }
 
         /// <summary>
-        /// Data dell'ultimo cambiamento di stato, ora locale.
-        /// </summary>
-        public DateTime StatusChangeDate
-        {
-            // Derived on every read from Timestamp, so it follows any change made to Timestamp.
-            get { return Timestamp.ToDateTime(); }
-        }
-
-        /// <summary>
         /// Flag che indica se il documento può essere aggiornato.
         /// </summary>
         public bool? Active
@@ -464,16 +455,6 @@ namespace ZALVINIA.Hub.Model
         #endregion
 
         #region Proprietà specifiche dei documenti SDI
-
-        /// <summary>
-        /// Indica se lo stato aggiornato possiede informazioni sullo stato dell'emissione ricevute da SDI.
-        /// </summary>
-        public bool HasSdIResults { get; internal set; }
-
-        /// <summary>
-        /// Indica se il documento notifica di esito di una fattura è stata scartata 
-        /// </summary>
-        public bool NoticeRejected { get; set; }
 
         /// <summary>
         /// Indica la data di consegna del documento.

@@ -7,7 +7,7 @@ namespace ZALVINIA.Hub.Model
     /// Rappresenta lo stato di un documento mantenuto in maniera
     /// impropria direttamente sul datawarehouse.
     /// </summary>
-    public class ExternalState
+    public partial class ExternalState
     {
         // Costruttori
 

@@ -6,7 +6,7 @@ using ZALVINIA.Hub.HubService;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class ExternalState
+	public partial class ExternalState
 	{
 		public ExternalState(HubService.ExtStatus extStatus)
 		{
@@ -15,31 +15,6 @@ namespace ZALVINIA.Hub.Model
 			Description = extStatus.description;
 			Timestamp = extStatus.timestamp;
 			Source = extStatus.source;
-		}
-
-		public long Timestamp
-		{
-			get; private set;
-		}
-
-		public string Id
-		{
-			get; private set;
-		}
-
-		public string Name
-		{
-			get; private set;
-		}
-
-		public string Description
-		{
-			get; private set;
-		}
-
-		public string Source
-		{
-			get; private set;
 		}
 	}
 }

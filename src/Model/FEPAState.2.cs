@@ -10,11 +10,8 @@ namespace ZALVINIA.Hub.Model
     /// detail query. Only the detail query fills the signed-and-sent flag and the
     /// exchange-system-results flag.
     /// </summary>
-    public class FEPAState
+    public partial class FEPAState
     {
-        bool hasBeenSignedAndSent;
-        bool thereAreSdIResults;
-
         public FEPAState(UploadFEResponse uploadFEResponse)
         {
             UploadFEResult result = uploadFEResponse.UploadFEResult;
@@ -167,52 +164,6 @@ namespace ZALVINIA.Hub.Model
             if (infoFE.ElencoMessaggiSdI.Count() > 0)
                 if (infoFE.ElencoMessaggiSdI[0].MessaggioSdIDC != null)
                     thereAreSdIResults = true;
-        }
-
-        public string CodiceDestinatario { get; private set; }
-        public string CodiceFiscaleCedentePrestatore { get; private set; }
-        public string CodiceFiscaleCessionarioCommittente { get; private set; }
-        public string CognomeCedentePrestatore { get; private set; }
-        public string CognomeCessionarioCommittente { get; private set; }
-        public DateTime? Data { get; private set; }
-        public DateTime? DataOraConsegnaSdI { get; private set; }
-        public DateTime? DataOraSpedizioneSdI { get; private set; }
-        public DateTime? DateChangeStatus { get; private set; }
-        public DateTime? DateCreation { get; private set; }
-        public string DenominazioneCedentePrestatore { get; private set; }
-        public string DenominazioneCessionarioCommittente { get; private set; }
-        public string Divisa { get; private set; }
-        public string FileName { get; private set; }
-        public string IdCodiceCedentePrestatore { get; private set; }
-        public string IdCodiceCessionarioCommittente { get; private set; }
-        public string IdCodiceEmittenteTrasmittente { get; private set; }
-        public int IdFattura { get; private set; }
-        public string IdPaeseCedentePrestatore { get; private set; }
-        public string IdPaeseCessionarioCommittente { get; private set; }
-        public string IdPaeseEmittenteTrasmittente { get; private set; }
-        public int IdStatus { get; private set; }
-        public int IdUtente { get; private set; }
-        public string IdentificativoSdI { get; private set; }
-        public decimal? ImportoTotaleDocumento { get; private set; }
-        public string NomeCedentePrestatore { get; private set; }
-        public string NomeCessionarioCommittente { get; private set; }
-        public string Numero { get; private set; }
-        public string ProgressivoInvio { get; private set; }
-        public string SegnalazioniErrori { get; private set; }
-        public string StatusName { get; private set; }
-        public string TipoDocumento { get; private set; }
-        public string TitoloCedentePrestatore { get; private set; }
-        public string UserAnnotation { get; private set; }
-        public string UserFileName { get; private set; }
-
-        internal bool HasBeenSignedAndSent()
-        {
-            return hasBeenSignedAndSent;
-        }
-
-        public bool ThereAreSdIResults()
-        {
-            return thereAreSdIResults;
         }
     }
 }

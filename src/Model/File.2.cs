@@ -12,7 +12,7 @@ namespace ZALVINIA.Hub.Model
     /// A file exchanged with the hub, with its metadata and raw bytes. DecodedContent stays null
     /// until CalculateDecodedContent runs.
     /// </summary>
-    public class File
+    public partial class File
     {
         public File()
         {
@@ -38,12 +38,6 @@ namespace ZALVINIA.Hub.Model
             Content = invoiceFile.Content;
             HubId = uploadedInvoiceState.HubId;
         }
-
-        public FileMetadata Metadata { get; set; }
-        public byte[] Content { get; set; }
-        public string Annotation { get; set; }
-        public byte[] DecodedContent { get; set; }
-        public string HubId { get; set; }
 
         internal void CopyTo(ZALVINIA.Hub.HubB2BWriteApi.File file)
         {

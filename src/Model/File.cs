@@ -11,12 +11,8 @@ using System.Security.Cryptography.Pkcs;
 
 namespace ZALVINIA.Hub.Model
 {
-	public class File
+	public partial class File
 	{
-		public File()
-		{
-		}
-
 		public File(HubService.DocumentWithContent documentWithContent)
 		{
 			// The annotation is read from the hub metadata, and HubId stays unset.
@@ -66,60 +62,10 @@ namespace ZALVINIA.Hub.Model
 			attachment.content = Content;
 			attachment.annotation = Annotation;
 		}
-
-		internal static FileType TranslateType(string fileName)
-		{
-			FileType type = FileType.Unknown;
-			// Path.GetExtension returns the extension with its dot, which is removed before an
-			// upper-cased match. "invoice.xml" gives XML and "scan.PDF" gives PDF.
-			// "invoice.xml.p7m" gives Unknown, because only the last extension counts. A null name
-			// or a name with no extension also gives Unknown.
-			string extension = System.IO.Path.GetExtension(fileName);
-			if (String.IsNullOrEmpty(extension))
-				return type;
-			extension = extension.Remove(0, 1);
-			switch (extension.ToUpper())
-			{
-				case "XML":
-					type = FileType.XML;
-					break;
-				case "PDF":
-					type = FileType.PDF;
-					break;
-			}
-			return type;
-		}
-
-		public bool IsP7M()
-		{
-			// Tests HubName rather than Name, ignoring case. HubName is set only when the metadata
-			// was read from the hub.
-			return Metadata.HubName.EndsWith(".p7m", StringComparison.CurrentCultureIgnoreCase);
-		}
-
-		public void CalculateDecodedContent()
-		{
-			// Null content leaves DecodedContent untouched, and so does a file that is not .p7m.
-			// For a .p7m file, SignedCms.Decode parses the CMS envelope and its embedded content
-			// bytes become DecodedContent. Malformed content makes Decode throw.
-			if (Content == null)
-				return;
-
-			if (IsP7M())
-			{
-				SignedCms signedCms = new SignedCms();
-				signedCms.Decode(Content);
-				DecodedContent = signedCms.ContentInfo.Content;
-			}
-		}
 	}
 
-	public class FileMetadata
+	public partial class FileMetadata
 	{
-		public FileMetadata()
-		{
-		}
-
 		public FileMetadata(HubService.Metadata metadata) : this()
 		{
 			Type = File.TranslateType(metadata.name);

@@ -10,7 +10,7 @@ namespace ZALVINIA.Hub.Model
     /// Descriptive data for a file. HubName can only be set by these constructors, so
     /// object-initializer instances such as the ones built in SdIMessage have a null HubName.
     /// </summary>
-    public class FileMetadata
+    public partial class FileMetadata
     {
         public FileMetadata()
         {
@@ -70,16 +70,5 @@ namespace ZALVINIA.Hub.Model
             Type = File.TranslateType(receivedInvoice.FileName);
             Name = receivedInvoice.FileName;
         }
-
-        public ZALVINIA.Hub.Model.FileType Type { get; set; }
-        public string Name { get; set; }
-        public string HubName { get; private set; }
-        public long Size { get; set; }
-
-        public ZALVINIA.Hub.Model.Hash Hash { get; set; }
-        public string ExternalIdentification { get; set; }
-
-        public DateTime ShippingDate { get; set; }
-        public DateTime DeliveryDate { get; set; }
     }
 }

@@ -4,29 +4,11 @@ namespace ZALVINIA.Hub.Model
     /// Delivery channel for a document. The PR/PA flags refine the SDI channel, and CopyTo
     /// serialises the channel into the hub's type string plus extra-data entries.
     /// </summary>
-    public class Flow
+    public partial class Flow
     {
         FlowType flowType;
         bool isPR;
         bool isPA;
-
-        const string AutoUploadEntryName = "cctAutoUpload";
-        const string PeriodoImpostaEntryName = "fatturaEmessa.periodoImposta";
-        const string DataEmissioneEntryName = "fatturaEmessa.dataEmissione";
-        const string SubjectEntryName = "subject";
-        const string CcEntryName = "cc";
-        const string BodyEntryName = "body";
-
-        public Flow()
-        {
-        }
-
-        public Flow(FlowType type, DigitalStorage digitalStorage)
-            : this()
-        {
-            FlowType = type;
-            DigitalStorage = digitalStorage;
-        }
 
         public Flow(string flowType)
             : this()
@@ -98,8 +80,6 @@ namespace ZALVINIA.Hub.Model
             }
         
         }
-        public DigitalStorage DigitalStorage { get; set; }
-        public EMail EMail { get; set; }
 
         /// <summary>
         /// PEC and EMail read the EMail property, which must not be null. The date is written as
@@ -151,19 +131,6 @@ namespace ZALVINIA.Hub.Model
             flow.extraData = entries.ToArray();
         }
 
-        public bool IsB2B()
-        {
-            return FlowType == Model.FlowType.B2B;
-        }
-
-        /// <summary>
-        /// Returns false when FlowType was set to SDIPA or SDIPR through the setter or the factory.
-        /// </summary>
-        public bool IsSDI()
-        {
-            return FlowType == Model.FlowType.SDI;
-        }
-
         public bool IsPR()
         {
             return isPR;
@@ -172,21 +139,6 @@ namespace ZALVINIA.Hub.Model
         public bool IsPA()
         {
             return isPA;
-        }
-
-        public bool IsPEC()
-        {
-            return FlowType == Model.FlowType.PEC;
-        }
-
-        public bool IsEMail()
-        {
-            return FlowType == Model.FlowType.EMail;
-        }
-
-        public bool IsPOSTEL()
-        {
-            return FlowType == Model.FlowType.POSTEL;
         }
 
         public bool IsStore()

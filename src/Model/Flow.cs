@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace ZALVINIA.Hub.Model
 {
-    public class Flow
+    public partial class Flow
     {
         /// <summary>
         /// Names of the extraData entries. CopyTo writes them and SetDigitalStorage and SetEMail
@@ -70,15 +70,6 @@ namespace ZALVINIA.Hub.Model
             // which extraData entries are present.
             SetDigitalStorage(flow);
             SetEMail(flow);
-        }
-
-        /// <summary>
-        /// Tipo di flusso.
-        /// </summary>
-        public FlowType FlowType
-        {
-            get;
-            set;
         }
 
         /// <summary>

@@ -4,16 +4,11 @@ namespace ZALVINIA.Hub.Model
     /// Builds flows, passing storage and e-mail only to the channels that use them. STORE drops
     /// digital storage, and SELFSEND or any unlisted type returns null.
     /// </summary>
-    public class FlowFactory
+    public partial class FlowFactory
     {
         public Flow Create(FlowType flowType)
         {
             return Create(flowType, null);
-        }
-
-        public Flow Create(FlowType flowType, DigitalStorage digitalStorage)
-        {
-            return Create(flowType, digitalStorage, null);
         }
 
         public Flow Create(FlowType flowType, DigitalStorage digitalStorage, EMail email)

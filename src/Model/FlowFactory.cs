@@ -4,7 +4,7 @@
  */
 namespace ZALVINIA.Hub.Model
 {
-    public class FlowFactory
+    public partial class FlowFactory
     {
         /// <summary>
         /// Crea un'istanza di flusso
@@ -17,34 +17,6 @@ namespace ZALVINIA.Hub.Model
             // Passes a null email, so an EMail or PEC flow made this way needs EMail assigned
             // before CopyTo.
             return Create(flowType, digitalStorage, null);
-        }
-
-        /// <summary>
-        /// Crea un'istanza di flusso
-        /// </summary>
-        /// <param name="flowType">Tipo di flusso</param>
-        /// <param name="digitalStorage">Archiviazione digitale</param>
-        /// <param name="email">Dati del messaggio email</param>
-        /// <returns>Flusso</returns>
-        public Flow Create(FlowType flowType, DigitalStorage digitalStorage, EMail email)
-        {
-            Flow flow = null;
-            switch (flowType)
-            {
-                case FlowType.B2B:
-                case FlowType.SDI:
-                case FlowType.POSTEL:
-                    flow = new Flow {FlowType = flowType, DigitalStorage = digitalStorage};
-                    break;
-                case FlowType.EMail:
-                case FlowType.PEC:
-                    flow = new Flow {FlowType = flowType, DigitalStorage = digitalStorage, EMail = email};
-                    break;
-            }
-
-            // A FlowType the switch does not cover leaves flow null, so the caller gets null
-            // rather than an exception.
-            return flow;
         }
     }
 }

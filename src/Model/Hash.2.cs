@@ -8,7 +8,7 @@ namespace ZALVINIA.Hub.Model
     /// A hash type and value copied from whichever hub service produced it. The argument must not
     /// be null.
     /// </summary>
-    public class Hash
+    public partial class Hash
     {
         public Hash(HubB2BReadApi.Hash hash)
         {
@@ -21,14 +21,5 @@ namespace ZALVINIA.Hub.Model
             Type = hash.type;
             Value = hash.value;
         }
-
-        public Hash(HubMessageService.Hash hash)
-        {
-            Type = hash.type;
-            Value = hash.value;
-        }
-
-        public string Type { get; set; }
-        public string Value { get; set; }
     }
 }

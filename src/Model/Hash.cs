@@ -10,7 +10,7 @@ namespace ZALVINIA.Hub.Model
     /// <summary>
     /// Hash di un file.
     /// </summary>
-    public class Hash
+    public partial class Hash
     {
         /// <summary>
         /// Istanzia la classe a partire dal modello dati precedente.

@@ -1,11 +1,12 @@
-/*
- * A Subject fixed to SubjectType.Recipient, known only by its id.
- */
 namespace ZALVINIA.Hub.Model
 {
+    /// <summary>
+    /// Subject with the recipient role.
+    /// </summary>
     public class Recipient : Subject
     {
-        public Recipient(string id) : base(SubjectType.Recipient, id)
+        public Recipient(string id)
+            : base(SubjectType.Recipient, id)
         {
         }
     }

@@ -1,11 +1,11 @@
-/*
- * Holds a reference year and quarter, with no range checks.
- */
 namespace ZALVINIA.Hub.Model
 {
-	public class ReferencePeriod
-	{
-		public int ReferenceYear { get; set; }
-		public int ReferenceQuarter { get; set; }
-	}
+    /// <summary>
+    /// Year and quarter of reference, no range checks.
+    /// </summary>
+    public class ReferencePeriod
+    {
+        public int ReferenceYear { get; set; }
+        public int ReferenceQuarter { get; set; }
+    }
 }

@@ -6,7 +6,7 @@ namespace ZALVINIA.Hub.Model
     /// A notice from the exchange system, carrying its attached file. The attached file's metadata
     /// is built without HubName, so IsP7M on that file throws.
     /// </summary>
-    public class SdIMessage
+    public partial class SdIMessage
     {
         public SdIMessage(Message message)
         {
@@ -50,13 +50,5 @@ namespace ZALVINIA.Hub.Model
                 Content = downloadedInvoiceFile.Content
             };
         }
-
-        public string Id { get; private set; }
-        public string Type { get; private set; }
-        public string FileName { get; private set; }
-        public string DocumentHubId { get; private set; }
-        public string Description { get; private set; }
-        public string SdIIdentification { get; private set; }
-        public File File { get; private set; }
     }
 }

@@ -8,27 +8,8 @@ using ZALVINIA.Hub.HubMessageService;
 
 namespace ZALVINIA.Hub.Model
 {
-    public class SdIMessage
+    public partial class SdIMessage
     {
-        public SdIMessage(Message message)
-        {
-            Id = message.id;
-            // message.sdi must be non-null, because both the message type and the SdI
-            // identification are read from it.
-            Type = message.sdi.type;
-            DocumentHubId = message.hubId;
-            Description = message.description;
-            FileName = message.name;
-            SdIIdentification = message.sdi.id;
-            // The message name serves three purposes: it is FileName, it is the metadata Name, and
-            // File.TranslateType derives the file type from it. message.hash goes through the
-            // message-service Hash constructor, so it must be non-null too.
-            File = new File {
-                Metadata = new FileMetadata { Name = message.name, Type = File.TranslateType(message.name), Size = message.size, Hash = new Hash(message.hash) },
-                Content = message.content
-            };
-        }
-
         /// <summary>
         /// Identificativo del messaggio.
         /// </summary>

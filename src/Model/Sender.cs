@@ -1,11 +1,12 @@
-/*
- * A Subject fixed to SubjectType.Sender, known only by its id.
- */
 namespace ZALVINIA.Hub.Model
 {
+    /// <summary>
+    /// Subject with the sender role.
+    /// </summary>
     public class Sender : Subject
     {
-        public Sender(string id) : base(SubjectType.Sender, id)
+        public Sender(string id)
+            : base(SubjectType.Sender, id)
         {
         }
     }

@@ -4,7 +4,7 @@ namespace ZALVINIA.Hub.Model
     /// Immutable outcome of one VAT data submission. IsOK carries success and Message carries its
     /// detail.
     /// </summary>
-    public class SendingVATDataCommResult
+    public partial class SendingVATDataCommResult
     {
         public SendingVATDataCommResult(string idFile, 
             string hubId, 

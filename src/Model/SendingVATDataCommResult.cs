@@ -5,7 +5,7 @@
  */
 namespace ZALVINIA.Hub.Model
 {
-    public class SendingVATDataCommResult
+    public partial class SendingVATDataCommResult
     {
         public SendingVATDataCommResult(string idFile, string hubId, string url, bool isOK, string errorCode, string errorDescription)
         {
@@ -17,10 +17,6 @@ namespace ZALVINIA.Hub.Model
             ErrorDescription = errorDescription;
         }
 
-        public string IdFile { get; private set; }
-        public string HubId { get; private set; }
-        public string Url { get; private set; }
-        public bool IsOK { get; private set; }
         public string ErrorCode { get; private set; }
         public string ErrorDescription { get; private set; }
     }

@@ -1,11 +1,12 @@
-/*
- * A Subject fixed to SubjectType.Transmitter, known only by its id.
- */
 namespace ZALVINIA.Hub.Model
 {
+    /// <summary>
+    /// Subject with the transmitter role.
+    /// </summary>
     public class Transmitter : Subject
     {
-        public Transmitter(string id) : base(SubjectType.Transmitter, id)
+        public Transmitter(string id)
+            : base(SubjectType.Transmitter, id)
         {
         }
     }

@@ -14,7 +14,7 @@ namespace ZALVINIA.Hub.Model
 	/// <para>Communication for VAT declarations</para>
 	/// <para>Use Case: VAT_DECLARATION</para>
 	/// </summary>
-	public class VATDataCommBundle
+	public partial class VATDataCommBundle
 	{
 		/// <summary>
 		/// Keeps communications in insertion order. AddDataComm performs no check, so duplicates
@@ -35,11 +35,6 @@ namespace ZALVINIA.Hub.Model
 		public Sender Sender
 		{
 			get; set;
-		}
-
-		public void AddDataComm(VATDataComm vatDataComm)
-		{
-			vatDataCommunications.Add(vatDataComm);
 		}
 
 		/// <summary>

@@ -11,6 +11,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using ZALVINIA.Hub.Clients.MessageInspector;
 
 namespace ZALVINIA.Hub.Clients.Diagnostics
 {

@@ -1,22 +1,30 @@
-/*
- * COM-visible dual interface for sending VAT settlement data: set both endpoints, authenticate
- * with user, password and security token, send, close.
- */
+using System;
 using System.Runtime.InteropServices;
-using ZALVINIA.Hub.Model.Interop;
-using SenderId = System.String;
-using TransmitterId = System.String;
+using ZALVINIA.Hub.Model;
 
 namespace ZALVINIA.Hub.Clients.Interop
 {
-    [ComVisible(true)]
-    [Guid("5841510F-895E-4519-AD72-0EC4BA72723F")]
+    /// <summary>
+    /// Dual COM interface, so the sender can be used both by late binding and through its vtable;
+    /// the Guid must stay fixed for registered clients.
+    /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [Guid("5841510F-895E-4519-AD72-0EC4BA72723F")]
+    [ComVisible(true)]
     public interface IVATDataCommSender
     {
-        void SetWebServicesEndpoints(string authenticationEndpoint, string digitalCommLiquidazioneIVAEndpoint);
-        AuthenticationResult Authenticate(string user, string password, string securityToken, string applicationName);
-        SendingVATDataCommResult SendVATDataComm(TransmitterId transmitterId, SenderId senderId, VATDataComm vatDataComm);
+        /// <summary>
+        /// Endpoints are meant to be set before Authenticate or any sending call.
+        /// </summary>
+        void SetWebServicesEndpoints(string authenticationEndpoint,
+                                string digitalCommLiquidazioneIVAEndpoint);
+
+        Model.Interop.AuthenticationResult Authenticate(string user, string password, string securityToken, string applicationName);
+
+        Model.Interop.SendingVATDataCommResult SendVATDataComm(string transmitterId, string senderId, Model.Interop.VATDataComm vatDataComm);
+
+        Model.Interop.VATDataCommState GetVATDataCommState(string hubId);
+
         void Close();
     }
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
-using System.ServiceModel.Configuration;
 using System.ServiceModel;
 using System.Text;
 
@@ -84,7 +83,7 @@ namespace ZALVINIA.Hub.Clients.MessageInspector
 
         public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
         {
-            clientRuntime.MessageInspectors.Add(this);
+            clientRuntime.ClientMessageInspectors.Add(this);
         }
 
         public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)

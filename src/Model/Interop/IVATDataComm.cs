@@ -39,7 +39,9 @@ namespace ZALVINIA.Hub.Model.Interop
         /// <remarks>Added 12/25/2014</remarks>
         int ReferenceYear { get; set; }
 
-        /// <remarks>Added 12/25/2014</remarks>
+        /// <summary>
+        /// Read together with ReferenceYear to identify the reporting period.
+        /// </summary>
         int ReferenceQuarter { get; set; }
     }
 }
