@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -81,7 +82,8 @@ namespace ZALVINIA.Hub.Tests
             string configuration = Path.Combine(LibraryFolder, "AgyoConnectorConfig.xml");
             System.IO.File.WriteAllText(configuration,
                 "<configuration><traceUploadDocumentCall enabled=\"true\"/><traceGetDocumentStateCall enabled=\"true\"/><traceDownloadMessagesCall enabled=\"true\"/></configuration>");
-            System.IO.File.Delete(Path.Combine(LibraryFolder, "OperationsCallsTrace.log"));
+            foreach (string trace in new[] { "OperationsCallsTrace.log", "request.xml", "response.xml" })
+                System.IO.File.Delete(Path.Combine(LibraryFolder, trace));
 
             using (var client = new VATDataCommSenderClient())
             using (var hub = new Clients.Hub(Addresses()) { EnableOperationsCallsTrace = true })
@@ -98,11 +100,32 @@ namespace ZALVINIA.Hub.Tests
                 hub.GetDocumentState(sent.DocumentIdentity);
                 hub.DownloadMessages(sent.DocumentIdentity);
             }
+
+            // The SoapMessageTracer setting turns tracing on for every client built afterwards.
+            SetSoapMessageTracer("true");
+            try
+            {
+                using (var sender = new HubSenderClient())
+                    sender.Authenticate(Beta, App);
+                Assert.Contains("verifyDigest", System.IO.File.ReadAllText(Path.Combine(LibraryFolder, "request.xml")));
+            }
+            finally
+            {
+                SetSoapMessageTracer("false");
+            }
             System.IO.File.Delete(configuration);
             string log = System.IO.File.ReadAllText(Path.Combine(LibraryFolder, "OperationsCallsTrace.log"));
             Assert.Contains("uploadFiles - Input", log);
             Assert.Contains("listFiles - Output", log);
             Assert.Contains("downloadMessages - Output", log);
+        }
+
+        private static void SetSoapMessageTracer(string value)
+        {
+            Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            configuration.AppSettings.Settings["SoapMessageTracer"].Value = value;
+            configuration.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         [Fact]
