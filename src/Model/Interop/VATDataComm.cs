@@ -67,10 +67,9 @@ namespace ZALVINIA.Hub.Model.Interop
             vatDataComm.File.Metadata = new FileMetadata();
             vatDataComm.ReferencePeriod = new ReferencePeriod();
             vatDataComm.File.Metadata.Name = FileName;
-            // FileContent is documented as base64 text, yet here its characters are taken as UTF-8
-            // bytes with no base64 decoding. For example, "QUJD" becomes the four bytes of those
-            // letters, not the three decoded bytes. A null FileContent throws here.
-            vatDataComm.File.Content = System.Text.Encoding.UTF8.GetBytes(FileContent);
+            // FileContent is base64 text, decoded into the file's bytes. A null FileContent throws
+            // here.
+            vatDataComm.File.Content = System.Convert.FromBase64String(FileContent);
             vatDataComm.ReferencePeriod.ReferenceQuarter = ReferenceQuarter;
             vatDataComm.ReferencePeriod.ReferenceYear = ReferenceYear;
         }
