@@ -186,9 +186,9 @@ namespace ZALVINIA.Hub.Clients
             // Digest = SHA256(SHA256(lower(username) + lower(password)) + nonce), each hash
             // written as lowercase hex. For example, username "User1" and password "Abc" hash
             // "user1abc", and that 64-character hex string is concatenated with the nonce text and
-            // hashed again. Lowercasing makes both parts case-insensitive, and ToLower without
-            // arguments uses the current culture.
-            return CalculateSHA256(CalculateSHA256(credential.Username.ToLower() + credential.Password.ToLower()) + nonce);
+            // hashed again. Lowercasing makes both parts case-insensitive, and it uses the invariant
+            // culture, so the digest does not depend on the machine's culture.
+            return CalculateSHA256(CalculateSHA256(credential.Username.ToLowerInvariant() + credential.Password.ToLowerInvariant()) + nonce);
         }
 
         private static String CalculateSHA256(String s)
@@ -467,9 +467,10 @@ namespace ZALVINIA.Hub.Clients
             catch (FaultException<ZALVINIA.Hub.HubB2BWriteApi.ValidationException> exception)
             {
                 // A validation fault whose code is "404" becomes a plain Exception that names the
-                // HubId.
+                // HubId; any other one reaches the caller as it is.
                 if (exception.Detail.code == "404")
                     throw new Exception("Documento con id [" + documentIdentity.HubId + "] non trovato");
+                throw;
             }
 
         }

@@ -42,7 +42,26 @@ namespace ZALVINIA.Hub.Clients
         private string restBaseEndpointRegistry;
         private string restBaseEndpointFiscalCommunication;
 
-        private TsDigital.Security.UserIdentity UserIdentity { get; set; }
+        private TsDigital.Security.UserIdentity userIdentity;
+
+        /// <summary>
+        /// A new identity drops the clients built with the previous one; each is built again, with
+        /// the new identity, on its next use.
+        /// </summary>
+        private TsDigital.Security.UserIdentity UserIdentity
+        {
+            get { return userIdentity; }
+            set
+            {
+                userIdentity = value;
+                invoicesSender = null;
+                invoicesDownloader = null;
+                invoicesReceiver = null;
+                sdiMessagesDownloader = null;
+                companyRegistries = null;
+                fiscalCommunicationSender = null;
+            }
+        }
 
         public HubRest(string applicationCode, string userAgent, string applicationVersion, string itemId)
         {
@@ -64,8 +83,8 @@ namespace ZALVINIA.Hub.Clients
             // InitializeAuthentication, which prefers an explicit auth endpoint when one is
             // present.
             this.AssignEndpointsAndExtraParameters(servicesAddress);
-            // Throws if AuthenticationServiceAddress is null, because GetEnvironmnetType calls
-            // Contains on it.
+            // AuthenticationServiceAddress is never null here: its getter concatenates, so a
+            // missing address reads as empty and counts as Production.
             this.targetEnvironmnetType = GetEnvironmnetType(servicesAddress.AuthenticationServiceAddress);
 
             var applicationIdentity = new TsDigital.Security.ApplicationIdentity(this.userAgent, this.applicationCode, this.applicationVersion);
@@ -155,8 +174,7 @@ namespace ZALVINIA.Hub.Clients
         }
 
         /// <summary>
-        /// Created once and then cached. A later Authenticate does not rebuild the sender, so it
-        /// keeps the identity it was created with.
+        /// Created once and then cached until the identity changes.
         /// </summary>
         private void InitializeSender()
         {
@@ -271,8 +289,8 @@ namespace ZALVINIA.Hub.Clients
 
         internal void SetAuthentication(Credential credential, string securityToken, string applicationName)
         {
-            // Both SetAuthentication overloads only replace UserIdentity; clients that were
-            // already created keep the old identity.
+            // Both SetAuthentication overloads only replace UserIdentity, which drops the clients
+            // built with the old one.
             this.UserIdentity = new UserIdentity(new ApplicationIdentity(this.userAgent, this.applicationCode, this.applicationVersion), securityToken, credential.Username);
         }
 

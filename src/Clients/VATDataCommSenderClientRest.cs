@@ -13,8 +13,8 @@ namespace ZALVINIA.Hub.Clients
         private Boolean disposed;
 
         /// <summary>
-        /// The caller's ServicesAddress is modified: the client suffix is appended to the stored
-        /// authentication address.
+        /// The caller's ServicesAddress is modified: its extra parameters become this client's, so
+        /// the authentication address reads with this client's suffix once.
         /// </summary>
         public VATDataCommSenderClientRest(
             string applicationCode,
@@ -24,10 +24,7 @@ namespace ZALVINIA.Hub.Clients
             ServicesAddress servicesAddress)
         {
             // Gestione AuthenticationServiceAddress, serve perchè è una proprietà calcolata
-            String extraParameters = "|" + userAgent + "|" + applicationVersion + "|" + itemId;
-            // The getter adds any suffix already set, and this assignment stores the result. If
-            // SetExtraParameters was called beforehand, the suffix ends up twice.
-            servicesAddress.AuthenticationServiceAddress += extraParameters;
+            servicesAddress.SetExtraParameters(userAgent, applicationVersion, itemId);
 
             hubRest = new HubRest(applicationCode, servicesAddress);
         }

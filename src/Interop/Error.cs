@@ -43,7 +43,7 @@ namespace ZALVINIA.Hub.Interop
             System.ComponentModel.Win32Exception interopException = e as System.ComponentModel.Win32Exception;
             if (interopException != null)
             {
-                return interopException.ErrorCode.ToString();
+                return interopException.NativeErrorCode.ToString();
             }
             else if (e.InnerException != null)
                 return GetErrorCode(e.InnerException);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using ZALVINIA.Hub.Clients.RawObjects.FEPA.GetFEOperation;
 using ZALVINIA.Hub.Clients.RawObjects.FEPA.UploadFEOperation;
@@ -67,10 +68,10 @@ namespace ZALVINIA.Hub.Model
             IdentificativoSdI = result.IdentificativoSdI;
 
             // The amount goes through double before the cast to decimal, so it picks up double
-            // rounding. TryParse uses the current culture, so "1.234,50" and "1,234.50" read
-            // differently depending on the machine.
+            // rounding. The service writes it with a dot, so it is read with the invariant
+            // culture whatever the machine's culture is.
             double amount;
-            if (double.TryParse(result.ImportoTotaleDocumento, out amount))
+            if (double.TryParse(result.ImportoTotaleDocumento, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out amount))
                 ImportoTotaleDocumento = (decimal)amount;
 
             NomeCedentePrestatore = result.NomeCedentePrestatore;
@@ -140,7 +141,7 @@ namespace ZALVINIA.Hub.Model
             IdentificativoSdI = infoFE.IdentificativoSdI;
 
             double amount;
-            if (double.TryParse(infoFE.ImportoTotaleDocumento, out amount))
+            if (double.TryParse(infoFE.ImportoTotaleDocumento, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out amount))
                 ImportoTotaleDocumento = (decimal)amount;
 
             NomeCedentePrestatore = infoFE.NomeCedentePrestatore;

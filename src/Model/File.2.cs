@@ -83,11 +83,12 @@ namespace ZALVINIA.Hub.Model
         }
 
         /// <summary>
-        /// The test uses HubName, not Name, so Metadata and HubName must be set or this throws.
+        /// The test uses HubName, or Name where the hub name is not known, so Metadata must be set
+        /// or this throws.
         /// </summary>
         public bool IsP7M()
         {
-            if (Metadata.HubName.EndsWith(".p7m", StringComparison.CurrentCultureIgnoreCase))
+            if ((Metadata.HubName ?? Metadata.Name ?? "").EndsWith(".p7m", StringComparison.CurrentCultureIgnoreCase))
                 return true;
             return false;
         }

@@ -61,7 +61,7 @@ namespace ZALVINIA.Hub.Model
 
         /// <summary>
         /// Only the id, name and type are filled. HubName stays null, so IsP7M on a File built from
-        /// this throws.
+        /// this tests the name.
         /// </summary>
         public FileMetadata(ReceivedInvoice receivedInvoice)
             : this()

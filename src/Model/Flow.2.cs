@@ -60,11 +60,12 @@ namespace ZALVINIA.Hub.Model
         public FlowType FlowType 
         {
             get { return flowType;  }
-            // The flags change only for SDIPR or SDIPA values. Assigning any other type keeps the
-            // earlier flags, so IsPR or IsPA can stay true after switching channel.
+            // The flags follow the type: SDIPR sets IsPR, SDIPA sets IsPA, and any other type
+            // clears both.
             set
             {
                 flowType = value;
+                isPR = isPA = false;
                 if (flowType == FlowType.SDIPR)
                 {
                     isPR = true;

@@ -106,6 +106,8 @@ namespace ZALVINIA.Hub.Model
                     flow.type = "B2B";
                     break;
                 case FlowType.SDI:
+                case FlowType.SDIPA:
+                case FlowType.SDIPR:
                     flow.type = "SDI";
                     break;
                 case FlowType.EMail:
@@ -121,6 +123,9 @@ namespace ZALVINIA.Hub.Model
                     break;
                 case FlowType.POSTEL:
                     flow.type = "POSTEL";
+                    break;
+                case FlowType.STORE:
+                    flow.type = "STORE";
                     break;
             }
             // Storage entries are added for any channel, not only SDI, whenever DigitalStorage is

@@ -4,7 +4,7 @@ namespace ZALVINIA.Hub.Model
 {
     /// <summary>
     /// A notice from the exchange system, carrying its attached file. The attached file's metadata
-    /// is built without HubName, so IsP7M on that file throws.
+    /// is built without HubName, so IsP7M on that file tests its name.
     /// </summary>
     public partial class SdIMessage
     {

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 using ZALVINIA.Hub.Clients.Interop;
@@ -20,6 +22,12 @@ namespace ZALVINIA.Hub.Tests
     [Collection("hub")]
     public class ComClassesTests
     {
+        /// <summary>What a COM client's CreateObject gives: the one class of the library registered under the ProgId.</summary>
+        private static object CreateObject(string progId)
+        {
+            return Activator.CreateInstance(typeof(InvoiceSender).Assembly.GetTypes().Single(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progId));
+        }
+
         private static UploadInvoiceResult SendInvoice(IInvoiceSender sender, string number, string flowType, bool withPdf)
         {
             byte[] content = Invoice(number, DateTime.Today);
@@ -90,7 +98,7 @@ namespace ZALVINIA.Hub.Tests
             DocumentState available = Upload(Document(number, DateTime.Today), FlowType.B2B);
             DocumentState sentToSdI = Upload(Document(number + "-SDI", DateTime.Today), FlowType.SDI);
 
-            IInvoiceReceiver receiver = new InvoiceReceiver();
+            var receiver = (IInvoiceReceiver)CreateObject("ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients.InvoiceReceiver");
             Assert.True(receiver.Authenticate(Beta.Username, Beta.Password, null, App).IsOK);
             ReceivingInvoicesResult result = receiver.GetAvailableInvoices(from);
 
@@ -132,14 +140,12 @@ namespace ZALVINIA.Hub.Tests
             string xml = "<Fornitura><Intestazione><CodiceFornitura>IVP18</CodiceFornitura></Intestazione><Comunicazione><Frontespizio>" +
                 "<CodiceFiscale>01234567890</CodiceFiscale><AnnoImposta>2026</AnnoImposta></Frontespizio>" +
                 "<DatiContabili><Modulo><Trimestre>2</Trimestre></Modulo></DatiContabili></Comunicazione></Fornitura>";
-            var communication = new ZALVINIA.Hub.Model.Interop.VATDataComm
-            {
-                CompanyFiscalCode = "01234567890",
-                FileName = "IT01234567890_LI_COM02.xml",
-                FileContent = Convert.ToBase64String(Encoding.UTF8.GetBytes(xml)),
-                ReferenceYear = 2026,
-                ReferenceQuarter = 2
-            };
+            var communication = (ZALVINIA.Hub.Model.Interop.VATDataComm)CreateObject("ZALVINIA.Hub.Model.Interop.VATDataComm");
+            communication.CompanyFiscalCode = "01234567890";
+            communication.FileName = "IT01234567890_LI_COM02.xml";
+            communication.FileContent = Convert.ToBase64String(Encoding.UTF8.GetBytes(xml));
+            communication.ReferenceYear = 2026;
+            communication.ReferenceQuarter = 2;
             IVATDataCommSender sender = new VATDataCommSender();
             sender.SetWebServicesEndpoints(Addresses().AuthenticationServiceAddress, Addresses().VATDataCommServiceAddress);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
@@ -71,6 +72,14 @@ namespace ZALVINIA.Hub.Tests
             Assert.Equal("SDI", hubFlow.type);
             Assert.Equal(new[] { "cctAutoUpload=true", "fatturaEmessa.periodoImposta=2026", "fatturaEmessa.dataEmissione=2026-03-05", "email=amministrazione@beta.example" },
                 hubFlow.extraData.Select(e => e.name + "=" + e.value));
+
+            // The older service's flow takes the same channel names.
+            var olderFlow = new ZALVINIA.Hub.HubService.Flow();
+            var olderStore = new ZALVINIA.Hub.HubService.Flow();
+            flow.CopyTo(olderFlow);
+            new FlowFactory().Create(FlowType.STORE).CopyTo(olderStore);
+            Assert.Equal("SDI", olderFlow.type);
+            Assert.Equal("STORE", olderStore.type);
         }
 
         [Fact]
@@ -124,6 +133,7 @@ namespace ZALVINIA.Hub.Tests
         [InlineData("File gia' caricato con hubId: [\"a1\",\"b2\"]", new[] { "a1", "b2" })]
         [InlineData("Documento duplicato hubId=[\"c3\"]", new[] { "c3" })]
         [InlineData("Errore: hubId '[&quot;d4,e5&quot;]' gia' presente", new[] { "d4", "e5" })]
+        [InlineData("Errore: hubId '[&quot;f6&quot;,&quot;g7&quot;]' gia' presente", new[] { "f6", "g7" })]
         [InlineData("Errore di validazione generico", null)]
         public void AlreadyLoadedFileReadsTheHubIdsOfTheFaultMessage(string message, string[] hubIds)
         {
@@ -135,6 +145,21 @@ namespace ZALVINIA.Hub.Tests
             Assert.Equal("400", exception.Code);
             Assert.Equal(message, exception.Message);
             Assert.Equal(hubIds, exception.HubIds);
+        }
+
+        /// <summary>The service writes amounts with a dot, whatever the culture of the machine reading them.</summary>
+        private static FEPAState InItalian(Func<FEPAState> read)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("it-IT");
+            try
+            {
+                return read();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -151,6 +176,7 @@ namespace ZALVINIA.Hub.Tests
                         DateCreation = "non una data",
                         IdFattura = "1207",
                         IdStatus = "x",
+                        ImportoTotaleDocumento = "1220.50",
                         StatusName = "Consegnata",
                         FileList = new[] { new FileInfoDC { FileType = "FatturaInviata" }, new FileInfoDC { FileType = "FatturaFirmataInviata" } },
                         ElencoMessaggiSdI = new[] { new ElencoMessaggiSdI { MessaggioSdIDC = new MessaggioSdIDC() } }
@@ -158,13 +184,14 @@ namespace ZALVINIA.Hub.Tests
                 }
             };
 
-            var state = new FEPAState(response);
+            var state = InItalian(() => new FEPAState(response));
 
             Assert.Equal("7/A", state.Numero);
             Assert.Equal(new DateTime(2026, 3, 5), state.Data);
             Assert.Null(state.DateCreation);
             Assert.Equal(1207, state.IdFattura);
             Assert.Equal(0, state.IdStatus);
+            Assert.Equal(1220.50m, state.ImportoTotaleDocumento);
             Assert.True(state.HasBeenSignedAndSent());
             Assert.True(state.ThereAreSdIResults());
         }
@@ -172,9 +199,10 @@ namespace ZALVINIA.Hub.Tests
         [Fact]
         public void FepaStateFromAnUploadResponseHasNoSdIFlags()
         {
-            var state = new FEPAState(new UploadFEResponse { UploadFEResult = new UploadFEResult { Numero = "8/A", FileName = "IT01234567890_00003.xml" } });
+            var state = InItalian(() => new FEPAState(new UploadFEResponse { UploadFEResult = new UploadFEResult { Numero = "8/A", FileName = "IT01234567890_00003.xml", ImportoTotaleDocumento = "99.90" } }));
 
             Assert.Equal("IT01234567890_00003.xml", state.FileName);
+            Assert.Equal(99.90m, state.ImportoTotaleDocumento);
             Assert.False(state.HasBeenSignedAndSent());
             Assert.False(state.ThereAreSdIResults());
         }

@@ -141,6 +141,8 @@ namespace ZALVINIA.Hub.Tests
                 File file = receiver.DownloadFile(ids[0]);
                 Assert.Equal(AlfaId + "_" + number + "-1.xml", file.Metadata.Name);
                 Assert.Equal(InvoiceXml(number + "-1"), file.Content);
+                file.CalculateDecodedContent();
+                Assert.Null(file.DecodedContent);
 
                 SdIMessage message = Assert.Single(receiver.DownloadMessages(ids[0]));
                 Assert.Equal("RC", message.Type);
@@ -163,8 +165,12 @@ namespace ZALVINIA.Hub.Tests
         [Fact]
         public void VATCommunicationAndBundleAreSentAndAStateRead()
         {
-            using (IVATDataCommSenderClient client = VATDataCommSenderClientFactory.Create(App, "tests-agent", "1.0", "item-1", StageAddress()))
+            ServicesAddress address = StageAddress();
+            using (IVATDataCommSenderClient client = VATDataCommSenderClientFactory.Create(App, "tests-agent", "1.0", "item-1", address))
+            using (IVATDataCommSenderClient reader = VATDataCommSenderClientFactory.Create(App, "tests-agent", "1.0", "item-1", address))
             {
+                // Both clients give the address the same extra parameters, once.
+                Assert.Equal(StageAddress().AuthenticationServiceAddress + "|tests-agent|1.0|item-1", address.AuthenticationServiceAddress);
                 client.Authenticate(Alfa, App);
                 SendingVATDataCommResult single = client.SendVATDataComm(new Transmitter(AlfaId), new Sender(AlfaId), NewVATDataComm(1));
                 Assert.True(single.IsOK);
@@ -177,7 +183,8 @@ namespace ZALVINIA.Hub.Tests
                 Assert.Equal(2, results.Count);
                 Assert.Equal(3, results.Append(single).Select(r => r.HubId).Distinct().Count());
 
-                VATDataCommState state = client.GetVATDataCommState(results[1].HubId);
+                reader.Authenticate(Alfa, App);
+                VATDataCommState state = reader.GetVATDataCommState(results[1].HubId);
                 Assert.Equal(results[1].HubId, state.HubId);
                 Assert.Equal(results[1].IdFile, state.SrId);
                 Assert.Equal("IVP18", state.FileType);

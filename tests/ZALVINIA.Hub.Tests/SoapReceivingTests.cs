@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
 using Xunit;
 using ZALVINIA.Hub.Clients;
 using ZALVINIA.Hub.Model;
@@ -108,6 +109,8 @@ namespace ZALVINIA.Hub.Tests
                 Assert.Equal("Prezzo diverso dall'ordine", rejected.Description);
 
                 Assert.Null(gamma.GetDocumentState(first.DocumentIdentity));
+                // Alfa is no accountant: the hub's refusal reaches the caller.
+                Assert.Throws<FaultException<ZALVINIA.Hub.HubB2BWriteApi.ValidationException>>(() => beta.ShareDocument(first.DocumentIdentity, new Accountant(AlfaId)));
                 beta.ShareDocument(first.DocumentIdentity, beta.GetSignedUpAccountants(BetaId).Single());
                 Assert.Equal(DocumentFlowStatusType.Accepted, gamma.GetDocumentState(first.DocumentIdentity).StatusType);
             }

@@ -138,8 +138,8 @@ namespace ZALVINIA.Hub.Clients.Diagnostics
             {
                 InitializeCurrentDirectory();
 
-                // No newline is added, so the next entry starts on the same line as this message.
-                File.AppendAllText(Path.Combine(this.currentDirectory, OperationsCallsTracer.logFileName), tag + ": " + exception.Message);
+                // The message ends its line, so the next entry starts on a line of its own.
+                File.AppendAllText(Path.Combine(this.currentDirectory, OperationsCallsTracer.logFileName), tag + ": " + exception.Message + Environment.NewLine);
             }
             catch (Exception)
             {

@@ -17,12 +17,12 @@ namespace ZALVINIA.Hub.Clients.Exceptions
             // Example: hubId: ["a1","b2"] yields HubIds a1 and b2; spaces after commas are kept.
             String lookForString = "hubId: [\"";
             int startPos = validationException.Detail.message.IndexOf(lookForString);
-            if (startPos <= 0)
+            if (startPos < 0)
             {
                 lookForString = "hubId=[\"";
                 startPos = validationException.Detail.message.IndexOf(lookForString);
             }
-            if (startPos > 0)
+            if (startPos >= 0)
             {
                 startPos += lookForString.Length;
                 int endPos = validationException.Detail.message.IndexOf("\"]", startPos);
@@ -41,6 +41,7 @@ namespace ZALVINIA.Hub.Clients.Exceptions
                     int endPos = validationException.Detail.message.IndexOf("&quot;]'", startPos);
 
                     String hubIdsString = validationException.Detail.message.Substring(startPos, endPos - startPos);
+                    hubIdsString = hubIdsString.Replace("&quot;", "");
                     this.HubIds = hubIdsString.Split(',');
                 }
             }

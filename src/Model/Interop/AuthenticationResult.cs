@@ -10,7 +10,7 @@ namespace ZALVINIA.Hub.Model.Interop
     ClassInterface(ClassInterfaceType.None), 
     Guid("052C9CC3-2FA4-42F6-82A8-DFDA8B3AA3B1"), 
     ComDefaultInterface(typeof(IAuthenticationResult)), 
-    ProgId("ZALVINIA.Hub.Model.Interop")]
+    ProgId("ZALVINIA.Hub.Model.Interop.AuthenticationResult")]
     public class AuthenticationResult : IAuthenticationResult
     {
         public AuthenticationResult()

@@ -6,7 +6,7 @@ namespace ZALVINIA.Hub.Model.Interop
     [System.Runtime.InteropServices.ComVisible(true)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComDefaultInterface(typeof(ISendingVATDataCommResult))]
-    [System.Runtime.InteropServices.ProgId("ZALVINIA.Hub.Model.Interop")]
+    [System.Runtime.InteropServices.ProgId("ZALVINIA.Hub.Model.Interop.SendingVATDataCommResult")]
     [System.Runtime.InteropServices.GuidAttribute("19FF3FCF-E3FB-40C8-A709-6DF2106DC351")]
     public class SendingVATDataCommResult : ISendingVATDataCommResult
     {

@@ -8,7 +8,7 @@ namespace ZALVINIA.Hub.Model.Interop
     [System.Runtime.InteropServices.ComVisible(true)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComDefaultInterface(typeof(IVATDataComm))]
-    [System.Runtime.InteropServices.ProgId("ZALVINIA.Hub.Model.Interop")]
+    [System.Runtime.InteropServices.ProgId("ZALVINIA.Hub.Model.Interop.VATDataComm")]
     [System.Runtime.InteropServices.GuidAttribute("663EA9C5-127F-4F49-8234-823C8197722A")]
     public class VATDataComm : IVATDataComm
     {

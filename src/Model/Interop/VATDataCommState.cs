@@ -10,7 +10,7 @@ namespace ZALVINIA.Hub.Model.Interop
     ClassInterface(ClassInterfaceType.None), 
     Guid("DFA1DA7E-AEC1-4F5E-BFF2-1BC1A0379959"), 
     ComDefaultInterface(typeof(IVATDataCommState)), 
-    ProgId("ZALVINIA.Hub.Model.Interop")]
+    ProgId("ZALVINIA.Hub.Model.Interop.VATDataCommState")]
     public class VATDataCommState : IVATDataCommState
     {
         public VATDataCommState()

@@ -25,7 +25,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients
         void Close();
     }
 
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients.InvoiceReceiver")]
     [ComVisible(true)]
     [Guid("BCCC0E9D-0C22-4BCA-99B9-B15B005954DD")]
     [ClassInterface(ClassInterfaceType.None)]

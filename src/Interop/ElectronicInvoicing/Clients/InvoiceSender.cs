@@ -15,7 +15,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IInvoiceSender))]
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients.InvoiceSender")]
     [GuidAttribute("7D4C1DE8-11B7-442B-9473-2363379B0C99")]
     public class InvoiceSender : IInvoiceSender
     {

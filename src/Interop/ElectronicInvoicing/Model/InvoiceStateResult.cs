@@ -9,7 +9,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Model
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IInvoiceStateResult))]
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model.InvoiceStateResult")]
     [GuidAttribute("230A155F-59DC-4FB9-B58E-4CF000E8EE67")]
 
     public class InvoiceStateResult : IInvoiceStateResult

@@ -9,7 +9,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Model
 	[ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IReceivedInvoice))]
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model.ReceivedInvoice")]
     [GuidAttribute("89E86525-500A-4BF0-9882-A3045A460E26")]
 	public class ReceivedInvoice : Invoice, IReceivedInvoice
 	{

@@ -11,7 +11,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Model
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IReceivingInvoicesResult))]
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model.ReceivingInvoicesResult")]
     [GuidAttribute("A54B108B-FE01-44A5-BF72-AD6CC9676BFC")]
 
     public class ReceivingInvoicesResult : IReceivingInvoicesResult

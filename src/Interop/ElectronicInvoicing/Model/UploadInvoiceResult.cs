@@ -10,7 +10,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Model
 	[ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IUploadInvoiceResult))]
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model.UploadInvoiceResult")]
     [GuidAttribute("CC1536E6-B9BE-44B1-A318-D89879E05818")]
 
     public class UploadInvoiceResult : IUploadInvoiceResult

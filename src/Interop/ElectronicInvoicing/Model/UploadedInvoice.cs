@@ -9,7 +9,7 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Model
 	[ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IUploadedInvoice))]
-    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model")]
+    [ProgId("ZALVINIA.Hub.Interop.ElectronicInvoicing.Model.UploadedInvoice")]
     [GuidAttribute("ED4A35E5-6C65-4B31-8241-8AD4E4A75B35")]
 
     public class UploadedInvoice : Invoice, IUploadedInvoice
