@@ -1,4 +1,4 @@
-// Data and fault types of the B2BApi v5 service (older version: no job runs through it; the model
+// Data and fault types of the B2BApi v5 service (older version: no client calls it; the model
 // members that take these types stay in the build). Only the fields the code reads or writes.
 namespace ZALVINIA.Hub.HubService {
     using System;

@@ -16,7 +16,7 @@ using WriteApi = ZALVINIA.Hub.HubB2BWriteApi;
 namespace ZALVINIA.Hub.Tests
 {
     /// <summary>
-    /// The model rules that the jobs rest on: status and flow translations, file types, p7m
+    /// The model rules that the clients rest on: status and flow translations, file types, p7m
     /// decoding, the hub ids of an already loaded file and the FEPA state.
     /// </summary>
     public class ModelRulesTests

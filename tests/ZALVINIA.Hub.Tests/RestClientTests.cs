@@ -12,10 +12,10 @@ using File = ZALVINIA.Hub.Model.File;
 namespace ZALVINIA.Hub.Tests
 {
     /// <summary>
-    /// Job 12: the REST clients and their factories as a caller uses them, over the TsDigital
+    /// The REST clients and their factories as a caller uses them, over the TsDigital
     /// stand-in (stubs/TsDigital, accounts from stubs/hub-data.json).
     /// </summary>
-    public class RestJobTests
+    public class RestClientTests
     {
         private const string App = "ZALVINIA-TESTS";
         private const string AlfaId = "IT01234567890";
