@@ -30,7 +30,7 @@ namespace ZALVINIA.Hub.Clients
         private TsDigital.Registry.ICompanyRegistries companyRegistries;
         private TsDigital.FiscalLink.IFiscalCommunicationSender fiscalCommunicationSender;
 
-        private TsDigital.Security.TargetEnvironmnetType targetEnvironmnetType;
+        private TsDigital.Security.TargetEnvironmnetType targetEnvironmentType;
         private string applicationCode;
         private string userAgent;
         private string applicationVersion;
@@ -68,7 +68,7 @@ namespace ZALVINIA.Hub.Clients
             this.applicationCode = applicationCode;
             // This constructor never sets any endpoint, so every client is built from the
             // Integration environment.
-            this.targetEnvironmnetType = TsDigital.Security.TargetEnvironmnetType.Integration;
+            this.targetEnvironmentType = TsDigital.Security.TargetEnvironmnetType.Integration;
             this.userAgent = userAgent;
             this.applicationVersion = applicationVersion;
             this.itemId = itemId;
@@ -85,9 +85,7 @@ namespace ZALVINIA.Hub.Clients
             this.AssignEndpointsAndExtraParameters(servicesAddress);
             // AuthenticationServiceAddress is never null here: its getter concatenates, so a
             // missing address reads as empty and counts as Production.
-            this.targetEnvironmnetType = GetEnvironmnetType(servicesAddress.AuthenticationServiceAddress);
-
-            var applicationIdentity = new TsDigital.Security.ApplicationIdentity(this.userAgent, this.applicationCode, this.applicationVersion);
+            this.targetEnvironmentType = GetEnvironmentType(servicesAddress.AuthenticationServiceAddress);
 
             this.InitializeAuthentication();
         }
@@ -103,9 +101,9 @@ namespace ZALVINIA.Hub.Clients
 
         private static void SetSecurityProtocol(int tlsVersion)
         {
-            // This sets a process-wide value and affects every connection in the AppDomain. 192 is
-            // OR'ed with the caller's flags, so with tlsVersion 3072 the mask becomes 3264.
-            System.Net.ServicePointManager.SecurityProtocol = (System.Net.SecurityProtocolType)(192 | tlsVersion);
+            // This sets a process-wide value and affects every connection in the AppDomain. TLS 1.0
+            // is OR'ed with the caller's flags, so with tlsVersion 3072 (TLS 1.2) both are allowed.
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | (System.Net.SecurityProtocolType)tlsVersion;
         }
         
         private void InitializeAuthentication()
@@ -119,7 +117,7 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.authentication = TsDigital.Security.AuthenticationFactory.Create(applicationIdentity, this.itemId, this.targetEnvironmnetType);
+                this.authentication = TsDigital.Security.AuthenticationFactory.Create(applicationIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
 
@@ -153,7 +151,7 @@ namespace ZALVINIA.Hub.Clients
         /// Any endpoint that contains "-test." counts as Integration; every other endpoint counts
         /// as Production.
         /// </summary>
-        private static TsDigital.Security.TargetEnvironmnetType GetEnvironmnetType(string endpoint)
+        private static TsDigital.Security.TargetEnvironmnetType GetEnvironmentType(string endpoint)
         {
             var result = TsDigital.Security.TargetEnvironmnetType.Production;
             if (endpoint.Contains("-test."))
@@ -188,7 +186,7 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.invoicesSender = TsDigital.EInvoicing.Sending.InvoicesSenderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmnetType);
+                this.invoicesSender = TsDigital.EInvoicing.Sending.InvoicesSenderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
 
@@ -205,7 +203,7 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.invoicesDownloader = TsDigital.EInvoicing.InvoicesDownloaderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmnetType);
+                this.invoicesDownloader = TsDigital.EInvoicing.InvoicesDownloaderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
 
@@ -222,11 +220,11 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.invoicesReceiver = TsDigital.EInvoicing.Receiving.InvoicesReceiverFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmnetType);
+                this.invoicesReceiver = TsDigital.EInvoicing.Receiving.InvoicesReceiverFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
 
-        private void InitializeSdiMessagesDownlaoder()
+        private void InitializeSdiMessagesDownloader()
         {
             if (this.sdiMessagesDownloader != null) return;
 
@@ -237,7 +235,7 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.sdiMessagesDownloader = TsDigital.EInvoicing.SdiMessagesDownloaderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmnetType);
+                this.sdiMessagesDownloader = TsDigital.EInvoicing.SdiMessagesDownloaderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
 
@@ -260,7 +258,7 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.companyRegistries = TsDigital.Registry.CompanyRegistriesFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmnetType);
+                this.companyRegistries = TsDigital.Registry.CompanyRegistriesFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
         
@@ -425,7 +423,7 @@ namespace ZALVINIA.Hub.Clients
         {
             List<SdIMessage> messages = new List<SdIMessage>();
             this.InitializeSender();
-            this.InitializeSdiMessagesDownlaoder();
+            this.InitializeSdiMessagesDownloader();
 
             UploadedInvoiceState uploadedInvoiceState = this.invoicesSender.GetUploadedInvoiceState(documentIdentity.HubId);
             // One download call is made per SDI message, so the cost grows with the message count.
@@ -528,7 +526,7 @@ namespace ZALVINIA.Hub.Clients
             }
             else
             {
-                this.fiscalCommunicationSender = TsDigital.FiscalLink.FiscalCommunicationSenderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmnetType);
+                this.fiscalCommunicationSender = TsDigital.FiscalLink.FiscalCommunicationSenderFactory.Create(this.UserIdentity, this.itemId, this.targetEnvironmentType);
             }
         }
 
