@@ -28,7 +28,7 @@ namespace ZALVINIA.Hub.Clients
             this.hubRest = new HubRest(applicationCode, servicesAddress, tlsVersion);
         }
 
-        #region IEInvoicingServiceReceiver Members
+        #region IHubReceiverClient Members
 
 		void IHubReceiverClient.AcceptDocument(DocumentIdentity documentiIdentity, string reason)
 		{

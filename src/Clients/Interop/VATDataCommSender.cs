@@ -85,9 +85,9 @@ namespace ZALVINIA.Hub.Clients.Interop
             // Unlike the other members, exceptions here are not caught and reach the COM caller.
             InitializeDigitalCommClient();
 
-            var orderHubState = vatDataCommSenderClient.GetVATDataCommState(hubId);
+            var clientVATDataCommState = vatDataCommSenderClient.GetVATDataCommState(hubId);
 
-            vatDataCommState.CopyFrom(orderHubState);
+            vatDataCommState.CopyFrom(clientVATDataCommState);
 
             return vatDataCommState;
         }

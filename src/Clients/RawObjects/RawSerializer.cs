@@ -109,7 +109,7 @@ namespace ZALVINIA.Hub.Clients.RawObjects
 
                 // Keeps the text up to and including the closing tag. Example: closing tag at 80
                 // in a 100-char tail gives 80 + 13 = 93 chars.
-                envelope = envelope.Substring(0, envelope.Length - (envelope.Length - (posEndEnvelope + ("</s:Envelope>").Length)));
+                envelope = envelope.Substring(0, posEndEnvelope + "</s:Envelope>".Length);
 
                 return envelope;
             }

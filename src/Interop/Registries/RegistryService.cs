@@ -57,7 +57,7 @@ namespace ZALVINIA.Hub.Interop.Registries
             this.hubRegistryClient = new HubRegistryClient(this.applicationCode, serviceAddress);
         }
 
-        #region IRegistryInterchangeService Members
+        #region IRegistryService Members
 
         /// <summary>
         /// Ricerca il soggetto con le credenziali inserite e ne attorizza l'accesso in base al ruolo.
