@@ -394,12 +394,10 @@ namespace ZALVINIA.Hub.Clients {
 		/// <returns></returns>
 		private IEnumerable<DocumentState> CreateDocumentsStates(ZALVINIA.Hub.HubB2BReadApi.Document[] hubDocuments)
 		{
-			DocumentState result = null;
 			List<DocumentState> vector = new List<DocumentState>();			//vettore risultato
 
 			foreach (ZALVINIA.Hub.HubB2BReadApi.Document document in hubDocuments) {
-				result = CreateDocumentState(document);
-				vector.Add(result);				//aggiunge il DocumentState al vettore risultato
+				vector.Add(CreateDocumentState(document));				//aggiunge il DocumentState al vettore risultato
 			}
 
 			return vector;
@@ -635,8 +633,7 @@ namespace ZALVINIA.Hub.Clients {
 				operationsCallsTracer.TraceDownloadMessagesCallOutput(hubMessages);
 
 			foreach (ZALVINIA.Hub.HubMessageService.Message hubMessage in hubMessages) {
-				SdIMessage sdiMessage = new SdIMessage(hubMessage);
-				messages.Add(sdiMessage);
+				messages.Add(new SdIMessage(hubMessage));
 			}
 
 			return messages;

@@ -224,7 +224,6 @@ namespace ZALVINIA.Hub.Clients
             try
             {                
                 List<Company> signedUpCompanies = new List<Company>();
-                Company signedUpCompany = null;
 
                 //Crea il client di servizio per le anagrafiche
                 using (AnagraficaB2BApiPortType_v2Client hubAnagraficaProxy = servicesAddress == null ? HubApiClientFactory.CreateHubAnagraficaApiClient() : HubApiClientFactory.CreateHubAnagraficaApiClient(servicesAddress.SubjectServiceAddress))
@@ -259,8 +258,7 @@ namespace ZALVINIA.Hub.Clients
                         {                            
                             // Each service Azienda is converted by the Company constructor, and
                             // the service's order is kept.
-                            signedUpCompany = new Company(hubCompany);
-                            signedUpCompanies.Add(signedUpCompany);
+                            signedUpCompanies.Add(new Company(hubCompany));
                         }
                         
                         
@@ -285,7 +283,6 @@ namespace ZALVINIA.Hub.Clients
             try
             {
                 List<Accountant> signedUpAccountants = new List<Accountant>();
-                Accountant signedUpAccountant = null;
 
                 //Crea il client di servizio per le anagrafiche
                 using (AnagraficaB2BApiPortType_v2Client hubAnagraficaProxy = servicesAddress == null ? HubApiClientFactory.CreateHubAnagraficaApiClient() : HubApiClientFactory.CreateHubAnagraficaApiClient(servicesAddress.SubjectServiceAddress))
@@ -302,8 +299,7 @@ namespace ZALVINIA.Hub.Clients
                     if (hubAccountants != null)
                         foreach (ZALVINIA.Hub.HubAnagraficaService.Azienda hubCompany in hubAccountants)
                         {
-                            signedUpAccountant = new Accountant(hubCompany);
-                            signedUpAccountants.Add(signedUpAccountant);
+                            signedUpAccountants.Add(new Accountant(hubCompany));
                         }  
 
                     //Restituisce la lista dei commercialisti iscritti
@@ -330,8 +326,7 @@ namespace ZALVINIA.Hub.Clients
         {
             CheckIsAuthenticated();
             //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubMessageService.Auth hubMessageAuth = new ZALVINIA.Hub.HubMessageService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
-            return hubMessageAuth;
+            return new ZALVINIA.Hub.HubMessageService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
         }
 
         /// <summary>
@@ -341,8 +336,7 @@ namespace ZALVINIA.Hub.Clients
         {
             CheckIsAuthenticated();
             //Crea la struttura di autenticazione dall'oggetto di autenticazione
-            ZALVINIA.Hub.HubAnagraficaService.Auth hubAuth = new ZALVINIA.Hub.HubAnagraficaService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
-            return hubAuth;
+            return new ZALVINIA.Hub.HubAnagraficaService.Auth() { appName = ApplicationName, id = credential.Username, securityToken = SecurityToken };
         }
 
         /// <summary>
@@ -425,7 +419,6 @@ namespace ZALVINIA.Hub.Clients
         /// <exception cref="FaultException">In caso di eccezioni server o di validazione</exception>        
         public UploadDocumentBundleResult UploadDocumentBundle(DocumentBundle bundle)
         {
-            DocumentState uploadResult = null;
             // Collects one state per document in upload order.
             UploadDocumentBundleResult documentsBundleResult = new UploadDocumentBundleResult();
             // Each document is uploaded in its own call, in bundle order, with the bundle's
@@ -433,10 +426,9 @@ namespace ZALVINIA.Hub.Clients
             // the states gathered so far are not returned.
             foreach (Document document in bundle.Documents)
             {
-                uploadResult = this.UploadDocument(bundle.Transmitter, bundle.Sender, bundle.Recipient, document, bundle.Flow);
                 // A null state from UploadDocument, which happens when no document came back, is
                 // passed to AddDocumentState as well.
-                documentsBundleResult.AddDocumentState(uploadResult);
+                documentsBundleResult.AddDocumentState(this.UploadDocument(bundle.Transmitter, bundle.Sender, bundle.Recipient, document, bundle.Flow));
             }
             return documentsBundleResult;
         }
@@ -488,13 +480,11 @@ namespace ZALVINIA.Hub.Clients
         {
             // Holds one result per communication, in bundle order.
             List<SendingVATDataCommResult> resultBundle = new List<SendingVATDataCommResult>();
-            SendingVATDataCommResult sendingResult;
             // Communications are sent one at a time with the bundle's transmitter and sender; a
             // fault stops the loop, and the results gathered so far are not returned.
             foreach (VATDataComm vatDataComm in bundle.VATDataCommunications)
             {
-                sendingResult = this.SendVATDataComm(bundle.Transmitter, bundle.Sender, vatDataComm);
-                resultBundle.Add(sendingResult);
+                resultBundle.Add(this.SendVATDataComm(bundle.Transmitter, bundle.Sender, vatDataComm));
             }
             return resultBundle;
         }

@@ -325,12 +325,10 @@ namespace ZALVINIA.Hub.Clients
 
         private IEnumerable<DocumentState> CreateDocumentsStates(ReceivedInvoice[] receivedInvoices)
         {
-            DocumentState documentState = null;
             List<DocumentState> documentsStates = new List<DocumentState>();
             foreach (var receivedInvoice in receivedInvoices)
             {
-                documentState = new DocumentState(receivedInvoice);
-                documentsStates.Add(documentState);
+                documentsStates.Add(new DocumentState(receivedInvoice));
             }
 
             return documentsStates;
@@ -353,12 +351,10 @@ namespace ZALVINIA.Hub.Clients
 
         private IEnumerable<DocumentState> CreateDocumentsStates(UploadedInvoiceState[] uploadedInvoiceStates)
         {
-            DocumentState documentState = null;
             List<DocumentState> documentsStates = new List<DocumentState>();
             foreach (var uploadedInvoiceState in uploadedInvoiceStates)
             {
-                documentState = new DocumentState(uploadedInvoiceState);
-                documentsStates.Add(documentState);
+                documentsStates.Add(new DocumentState(uploadedInvoiceState));
             }
 
             return documentsStates;
@@ -370,12 +366,10 @@ namespace ZALVINIA.Hub.Clients
         /// </summary>
         public UploadDocumentBundleResult UploadDocumentBundle(DocumentBundle bundle)
         {
-            DocumentState documentState = null;
             UploadDocumentBundleResult bundleResult = new UploadDocumentBundleResult();
             foreach (var document in bundle.Documents)
             {
-                documentState = this.UploadDocument(bundle.Transmitter, bundle.Sender, bundle.Recipient, document, bundle.Flow);
-                bundleResult.AddDocumentState(documentState);
+                bundleResult.AddDocumentState(this.UploadDocument(bundle.Transmitter, bundle.Sender, bundle.Recipient, document, bundle.Flow));
             }
 
             return bundleResult;
@@ -538,8 +532,7 @@ namespace ZALVINIA.Hub.Clients
             // collected so far.
             foreach(var vatDataComm in bundle.VATDataCommunications)
             {
-                var result = this.SendVATDataComm(bundle.Transmitter, bundle.Sender, vatDataComm);
-                results.Add(result);
+                results.Add(this.SendVATDataComm(bundle.Transmitter, bundle.Sender, vatDataComm));
             }
 
             return results;

@@ -30,14 +30,12 @@ namespace ZALVINIA.Hub.Model
 			this.LegalResidence = new LegalResidence( azienda.sedeLegale);
 			this.LastChangeDate = azienda.dataUltimaModifica.ToDateTime();
 			this.linkedOffices = new List<Office>();
-			Office tmpOffice = null;
 			// A null office list from the service becomes an empty list, not null.
 			if (azienda.uffici != null)
 			{
 				foreach (var office in azienda.uffici)
 				{
-					tmpOffice = new Office(office);
-					this.linkedOffices.Add(tmpOffice) ; 
+					this.linkedOffices.Add(new Office(office));
 				}
 			}
 

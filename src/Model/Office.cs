@@ -32,13 +32,11 @@ namespace ZALVINIA.Hub.Model
             // turns it into a DateTime.
             LastChangeDate = ZALVINIA.Hub.Extensions.ToDateTime(ufficio.dataUltimaModifica);
             linkedOffices = new List<Office>();
-            Office office = null;
             if (ufficio.uffici != null)
             {
-                foreach (Ufficio o in ufficio.uffici)
+                foreach (Ufficio office in ufficio.uffici)
                 {
-                    office = new Office(o);
-                    linkedOffices.Add(office);
+                    linkedOffices.Add(new Office(office));
                 }
             }
         }
