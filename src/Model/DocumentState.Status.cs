@@ -574,76 +574,76 @@ namespace ZALVINIA.Hub.Model
         /// </summary>
         internal static DocumentFlowStatusType TranslateStatusName(string statusName)
         {
-            DocumentFlowStatusType dfst = DocumentFlowStatusType.Undefined;
+            DocumentFlowStatusType statusType = DocumentFlowStatusType.Undefined;
 
             switch (statusName.ToUpper())
             {
                 case "CARICATO":
-                    dfst = DocumentFlowStatusType.Loaded;
+                    statusType = DocumentFlowStatusType.Loaded;
                     break;
                 case "REGISTRATO":
-                    dfst = DocumentFlowStatusType.Registered;
+                    statusType = DocumentFlowStatusType.Registered;
                     break;
                 case "CONTROLLATO":
-                    dfst = DocumentFlowStatusType.Verified;
+                    statusType = DocumentFlowStatusType.Verified;
                     break;
                 case "SCARTATO":
-                    dfst = DocumentFlowStatusType.RejectedByAgyo;
+                    statusType = DocumentFlowStatusType.RejectedByAgyo;
                     break;
                 case "VALIDATO":
-                    dfst = DocumentFlowStatusType.Validated;
+                    statusType = DocumentFlowStatusType.Validated;
                     break;
                 case "FIRMATO":
-                    dfst = DocumentFlowStatusType.Signed;
+                    statusType = DocumentFlowStatusType.Signed;
                     break;
                 case "INVIATO":
-                    dfst = DocumentFlowStatusType.Sent;
+                    statusType = DocumentFlowStatusType.Sent;
                     break;
                 case "A_DISPOSIZIONE":
-                    dfst = DocumentFlowStatusType.AvailableOnHub;
+                    statusType = DocumentFlowStatusType.AvailableOnHub;
                     break;
                 case "RICEVUTO":
-                    dfst = DocumentFlowStatusType.ReceivedByRecipient;
+                    statusType = DocumentFlowStatusType.ReceivedByRecipient;
                     break;
                 case "IN_GESTIONE":
-                    dfst = DocumentFlowStatusType.TakenOver;
+                    statusType = DocumentFlowStatusType.TakenOver;
                     break;
                 case "ERRORE":
-                    dfst = DocumentFlowStatusType.Error;
+                    statusType = DocumentFlowStatusType.Error;
                     break;
                 case "ACCETTATO":
-                    dfst = DocumentFlowStatusType.Accepted;
+                    statusType = DocumentFlowStatusType.Accepted;
                     break;
                 case "RIFIUTATO":
-                    dfst = DocumentFlowStatusType.Refuse;
+                    statusType = DocumentFlowStatusType.Refuse;
                     break;
                 case "NESSUNA_RISPOSTA":
-                    dfst = DocumentFlowStatusType.NoAnswer;
+                    statusType = DocumentFlowStatusType.NoAnswer;
                     break;
                 case "NON_RECAPITATO":
-                    dfst = DocumentFlowStatusType.Undeliverable;
+                    statusType = DocumentFlowStatusType.Undeliverable;
                     break;
                 // This name contains a space rather than an underscore; it must match the string
                 // in TranslateStatusType for round trips to work.
                 case "MANCATA CONSEGNA":
-                    dfst = DocumentFlowStatusType.FailedDelivery;
+                    statusType = DocumentFlowStatusType.FailedDelivery;
                     break;
                 case "CONSEGNATA":
-                    dfst = DocumentFlowStatusType.Delivered;
+                    statusType = DocumentFlowStatusType.Delivered;
                     break;
                 case "SCARTATA":
-                    dfst = DocumentFlowStatusType.RejectedBySdI;
+                    statusType = DocumentFlowStatusType.RejectedBySdI;
                     break;
                 case "DEPOSITATO":
-                    dfst = DocumentFlowStatusType.Stored;
+                    statusType = DocumentFlowStatusType.Stored;
                     break;
                 case "SCARICATO":
-                    dfst = DocumentFlowStatusType.Downloaded;
+                    statusType = DocumentFlowStatusType.Downloaded;
                     break;
 
             }
 
-            return dfst;
+            return statusType;
         }
 
         /// <summary>

@@ -148,15 +148,15 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients
                 flow.FlowType = ZALVINIA.Hub.Model.FlowType.SDIPA;
             else if (flowType == "SDIPR")
                 flow.FlowType = ZALVINIA.Hub.Model.FlowType.SDIPR;
-            Model.UploadInvoiceResult r = null;
+            Model.UploadInvoiceResult uploadInvoiceResult = null;
             ZALVINIA.Hub.Model.UploadDocumentResult result = null;
             // Exceptions are turned into an error result. If the call returns null without
             // throwing, this method returns null.
             try { result = this.hubSender.UploadDocument(transmitter, sender, recipient, document, flow); }
-            catch (Exception ex) { r = new Model.UploadInvoiceResult(ex); }
+            catch (Exception ex) { uploadInvoiceResult = new Model.UploadInvoiceResult(ex); }
             if (result != null)
-                r = new Model.UploadInvoiceResult(result);
-            return r;
+                uploadInvoiceResult = new Model.UploadInvoiceResult(result);
+            return uploadInvoiceResult;
 		}
 
 		/// <summary>
@@ -166,15 +166,15 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Clients
 		/// <returns>Stato della fattura trasmessa o il risultato negativo ottenuto dall'esecuzione della richiesta.</returns>
 		public Model.InvoiceStateResult GetInvoiceState(string hubId)
         {
-            InvoiceStateResult r = null;
+            InvoiceStateResult invoiceStateResult = null;
 		    ZALVINIA.Hub.Model.DocumentState result = null;
             // Exceptions are turned into an error result. If the call returns null without
             // throwing, this method returns null.
             try { result = this.hubSender.GetDocumentState(new ZALVINIA.Hub.Model.DocumentIdentity(hubId)); }
-            catch (Exception ex) { r = new Model.InvoiceStateResult(ex); }
+            catch (Exception ex) { invoiceStateResult = new Model.InvoiceStateResult(ex); }
 		    if (result != null)
-                r = new Model.InvoiceStateResult(result);
-            return r;
+                invoiceStateResult = new Model.InvoiceStateResult(result);
+            return invoiceStateResult;
 		}
 
         /// <summary>

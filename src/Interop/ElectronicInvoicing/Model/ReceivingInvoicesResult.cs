@@ -28,10 +28,10 @@ namespace ZALVINIA.Hub.Interop.ElectronicInvoicing.Model
 		/// </summary>
 		internal ReceivingInvoicesResult(IEnumerable<ZALVINIA.Hub.Model.DocumentState> documentsStates)
 		{
-			var r = new List<ReceivedInvoice>();
+			var receivedInvoices = new List<ReceivedInvoice>();
 			foreach (var state in documentsStates)
-				r.Add(new ReceivedInvoice(state));
-			this.ReceivedInvoices = r.ToArray();
+				receivedInvoices.Add(new ReceivedInvoice(state));
+			this.ReceivedInvoices = receivedInvoices.ToArray();
 			this.IsOK = true;
 		}
 
